@@ -1,0 +1,16 @@
+using UnityEngine;
+
+// Rotate the camera around a center
+public class CFX_Demo_RotateCamera : MonoBehaviour
+{
+	public static bool rotating = true;
+
+	public Transform rotationCenter;
+	public float speed = 30f;
+	
+	void Update()
+	{
+		if(rotating)
+			transform.RotateAround(rotationCenter.position, Vector3.up, speed * Time.deltaTime);		
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Component for a common scenario: get info about a PhotonVew you point at.
+///
+/// This depends on having a InputToEvent component in the scene, is far from optimal
+/// but works as demo. Place this on the same GameObject as InputToEvent.
+/// </summary>
+[RequireComponent(typeof(InputToEvent))]
+public class PointedAtGameObjectInfo : MonoBehaviour
+{
+    
+    private void OnGUI()
+    {
+        if (InputToEvent.goPointedAt != null)
+        {
+            PhotonView view = InputToEvent.goPointedAt.GetPhotonView();
+
+            if (view != null)
+            {
+                GUI.Label(new Rect(Input.mousePosition.x + 5, Screen.height - Input.mousePosition.y - 15, 300, 30), string.Format("ViewID {0} InstID {1} Lvl {2} {3}", view.viewID, view.instantiationId, view.prefix, (view.isSceneView ? "scene" : (view.isMine ? "mine" : "remote"))));
+            }
+        }
+    }
+}
