@@ -1,0 +1,64 @@
+// The start: plays the Unity player's part. It registers the game's scenes, loads the first one and runs
+// frames, reading one command a line from standard input (see README.md).
+using System;
+using System.Globalization;
+using UnityEngine;
+
+static class Program
+{
+	const string Help = "commands: show | click TEXT | type N TEXT | key K | hold K | release K | wheel N | wait SECONDS | frames N | prefs | objects | quit";
+
+	static int Main(string[] args)
+	{
+		Scenes.Register();
+		StandIn.LoadScene(args.Length > 0 ? args[0] : "SelectRegion");
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			line = line.Trim();
+			if (line.Length == 0 || line.StartsWith("#")) continue;
+			if (Console.IsInputRedirected) Console.WriteLine("> " + line);
+			int space = line.IndexOf(' ');
+			string cmd = space < 0 ? line : line.Substring(0, space);
+			string arg = space < 0 ? "" : line.Substring(space + 1).Trim();
+			try
+			{
+				if (cmd == "quit") break;
+				Run(cmd, arg);
+			}
+			catch (Exception e) when (e is FormatException || e is ArgumentException)
+			{
+				Console.WriteLine(e.Message);
+				Console.WriteLine(Help);
+			}
+		}
+		return 0;
+	}
+
+	static void Run(string cmd, string arg)
+	{
+		switch (cmd)
+		{
+			case "show": Console.Write(StandIn.Show()); break;
+			case "click":
+				if (!StandIn.Click(arg)) Console.WriteLine("no enabled button \"" + arg + "\"");
+				break;
+			case "type":
+				{
+					int space = arg.IndexOf(' ');
+					int n = int.Parse(space < 0 ? arg : arg.Substring(0, space));
+					if (!StandIn.Type(n, space < 0 ? "" : arg.Substring(space + 1))) Console.WriteLine("control " + n + " is not an enabled text field");
+					break;
+				}
+			case "key": StandIn.Key(StandIn.ParseKey(arg)); break;
+			case "hold": StandIn.Hold(StandIn.ParseKey(arg)); StandIn.Frame(); break;
+			case "release": StandIn.Release(StandIn.ParseKey(arg)); StandIn.Frame(); break;
+			case "wheel": StandIn.Wheel(float.Parse(arg, CultureInfo.InvariantCulture)); break;
+			case "wait": StandIn.Wait(float.Parse(arg, CultureInfo.InvariantCulture)); break;
+			case "frames": StandIn.Frames(int.Parse(arg)); break;
+			case "prefs": Console.Write(StandIn.Prefs()); break;
+			case "objects": Console.Write(StandIn.Objects()); break;
+			default: Console.WriteLine(Help); break;
+		}
+	}
+}

@@ -1,0 +1,189 @@
+// Stand-in for the Unity 4 engine's immediate-mode GUI: every control drawn in a frame is recorded,
+// and a click or typed text from StandIn comes back from the control in the next frame. Nothing is drawn.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+
+	/// <summary>One control drawn in the last frame, as StandIn shows it.</summary>
+	public sealed class GuiControl
+	{
+		public string Kind, Text, Window;
+		public bool Enabled;
+		public override string ToString()
+		{
+			return (Window != null && Kind != "Window" ? "  " : "") + Kind + " \"" + Text + "\"" + (Enabled ? "" : " (disabled)");
+		}
+	}
+
+	public class RectOffset
+	{
+		public int left, right, top, bottom;
+	}
+
+	public class GUIStyle
+	{
+		public string name = "";
+		public int fontSize;
+		public FontStyle fontStyle;
+		public TextAnchor alignment;
+		public Font font;
+		public RectOffset padding = new RectOffset();
+		public GUIStyle() { }
+		public static implicit operator GUIStyle(string name) { return new GUIStyle { name = name }; }
+	}
+
+	public sealed class GUILayoutOption
+	{
+		internal GUILayoutOption() { }
+	}
+
+	public sealed class GUISkin : ScriptableObject
+	{
+		readonly Dictionary<string, GUIStyle> styles = new Dictionary<string, GUIStyle>();
+		public GUIStyle GetStyle(string styleName)
+		{
+			GUIStyle s;
+			if (!styles.TryGetValue(styleName, out s)) styles[styleName] = s = new GUIStyle { name = styleName };
+			return s;
+		}
+	}
+
+	public static class GUI
+	{
+		public delegate void WindowFunction(int id);
+
+		public static Color color = Color.white, contentColor = Color.white, backgroundColor = Color.white;
+		public static bool enabled = true;
+		public static bool changed;
+		public static int depth;
+		static GUISkin current, builtin;
+		public static GUISkin skin
+		{
+			get { return current ?? (builtin = builtin ?? ScriptableObject.CreateInstance<GUISkin>()); }
+			set { current = value; }
+		}
+
+		// ---- recording ----
+		internal static List<GuiControl> drawn = new List<GuiControl>(), last = new List<GuiControl>();
+		internal static string clickText, typeText;
+		internal static int clickOrdinal = -1, typeOrdinal = -1;
+		static readonly Dictionary<string, int> buttonsSeen = new Dictionary<string, int>();
+		static int fieldsSeen;
+		static string window;
+		struct PendingWindow { public int id; public WindowFunction func; public string title; }
+		static readonly List<PendingWindow> windows = new List<PendingWindow>();
+
+		internal static void Reset()
+		{
+			drawn = new List<GuiControl>(); last = new List<GuiControl>();
+			clickText = typeText = null; clickOrdinal = typeOrdinal = -1;
+			current = null; builtin = null;
+			ResetState();
+		}
+
+		static void ResetState() { color = contentColor = backgroundColor = Color.white; enabled = true; changed = false; depth = 0; current = null; }
+
+		internal static void BeginFrame() { drawn = new List<GuiControl>(); buttonsSeen.Clear(); fieldsSeen = 0; window = null; }
+		internal static void BeginScript() { ResetState(); windows.Clear(); }
+		// A window's function runs after the OnGUI call that declared it has returned, as in Unity.
+		internal static void EndScript()
+		{
+			for (int i = 0; i < windows.Count; i++)
+			{
+				PendingWindow w = windows[i];
+				window = w.title;
+				enabled = true;
+				Record("Window", w.title);
+				try { w.func(w.id); }
+				catch (Exception e) { Debug.LogException(e); }
+				window = null;
+			}
+			windows.Clear();
+		}
+		internal static void EndFrame()
+		{
+			last = drawn;
+			clickText = typeText = null; clickOrdinal = typeOrdinal = -1;
+		}
+
+		static GuiControl Record(string kind, string text)
+		{
+			GuiControl c = new GuiControl { Kind = kind, Text = text ?? "", Enabled = enabled, Window = window };
+			drawn.Add(c);
+			return c;
+		}
+
+		internal static bool Pressed(string text)
+		{
+			GuiControl c = Record("Button", text);
+			int n;
+			buttonsSeen.TryGetValue(c.Text, out n);
+			buttonsSeen[c.Text] = n + 1;
+			return c.Enabled && clickText == c.Text && clickOrdinal == n;
+		}
+
+		internal static string Field(string text, int maxLength)
+		{
+			GuiControl c = Record("TextField", text);
+			int n = fieldsSeen++;
+			if (!c.Enabled || typeText == null || typeOrdinal != n) return text;
+			string typed = maxLength > 0 && typeText.Length > maxLength ? typeText.Substring(0, maxLength) : typeText;
+			c.Text = typed;
+			changed = true;
+			return typed;
+		}
+
+		static string Name(Texture t) { return t ? t.name : ""; }
+
+		// ---- controls ----
+		public static void Label(Rect position, string text) { Record("Label", text); }
+		public static void Label(Rect position, string text, GUIStyle style) { Record("Label", text); }
+		public static void Label(Rect position, Texture image) { Record("Label", Name(image)); }
+		public static void Label(Rect position, Texture image, GUIStyle style) { Record("Label", Name(image)); }
+		public static void Box(Rect position, string text) { Record("Box", text); }
+		public static void Box(Rect position, string text, GUIStyle style) { Record("Box", text); }
+		public static void Box(Rect position, Texture image, GUIStyle style) { Record("Box", Name(image)); }
+		public static bool Button(Rect position, string text) { return Pressed(text); }
+		public static bool Button(Rect position, string text, GUIStyle style) { return Pressed(text); }
+		public static string TextField(Rect position, string text) { return Field(text, -1); }
+		public static string TextField(Rect position, string text, int maxLength) { return Field(text, maxLength); }
+		public static void DrawTexture(Rect position, Texture image) { }
+		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { }
+		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { }
+		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { }
+		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
+		{
+			windows.Add(new PendingWindow { id = id, func = func, title = text });
+			return clientRect;
+		}
+		public static void FocusWindow(int windowID) { }
+	}
+
+	public static class GUILayout
+	{
+		public static GUILayoutOption Width(float width) { return new GUILayoutOption(); }
+		public static GUILayoutOption Height(float height) { return new GUILayoutOption(); }
+		public static void Label(string text, params GUILayoutOption[] options) { GUI.Label(default(Rect), text); }
+		public static void Box(string text, params GUILayoutOption[] options) { GUI.Box(default(Rect), text); }
+		public static bool Button(string text, params GUILayoutOption[] options) { return GUI.Pressed(text); }
+		public static void Space(float pixels) { }
+		public static void FlexibleSpace() { }
+		public static void BeginArea(Rect screenRect) { }
+		public static void BeginArea(Rect screenRect, string text, GUIStyle style) { GUI.Box(screenRect, text); }
+		public static void EndArea() { }
+		public static void BeginHorizontal(params GUILayoutOption[] options) { }
+		public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) { }
+		public static void EndHorizontal() { }
+		public static void BeginVertical(params GUILayoutOption[] options) { }
+		public static void EndVertical() { }
+		public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
+		public static Vector2 BeginScrollView(Vector2 scrollPosition, GUIStyle style, params GUILayoutOption[] options) { return scrollPosition; }
+		public static Vector2 BeginScrollView(Vector2 scrollPosition, bool alwaysShowHorizontal, bool alwaysShowVertical, params GUILayoutOption[] options) { return scrollPosition; }
+		public static void EndScrollView() { }
+	}
+}
