@@ -8,8 +8,28 @@ static class Program
 {
 	const string Help = "commands: show | click TEXT | type N TEXT | key K | hold K | release K | wheel N | wait SECONDS | frames N | prefs | objects | quit";
 
+	static string lastLine;
+	static int repeats;
+
+	// The log as it happens; a line said again and again is shown once with its count, as Unity's console collapses it.
+	static void Print(string line)
+	{
+		if (line == lastLine) { repeats++; return; }
+		Collapse();
+		Console.WriteLine(line);
+		lastLine = line;
+	}
+
+	static void Collapse()
+	{
+		if (repeats > 0) Console.WriteLine("  (the line above " + repeats + " more times)");
+		repeats = 0;
+		lastLine = null;
+	}
+
 	static int Main(string[] args)
 	{
+		StandIn.Output = Print;
 		Scenes.Register();
 		StandIn.LoadScene(args.Length > 0 ? args[0] : "SelectRegion");
 		string line;
@@ -17,6 +37,7 @@ static class Program
 		{
 			line = line.Trim();
 			if (line.Length == 0 || line.StartsWith("#")) continue;
+			Collapse();
 			if (Console.IsInputRedirected) Console.WriteLine("> " + line);
 			int space = line.IndexOf(' ');
 			string cmd = space < 0 ? line : line.Substring(0, space);
@@ -25,6 +46,7 @@ static class Program
 			{
 				if (cmd == "quit") break;
 				Run(cmd, arg);
+				Collapse();
 			}
 			catch (Exception e) when (e is FormatException || e is ArgumentException)
 			{
@@ -41,7 +63,7 @@ static class Program
 		{
 			case "show": Console.Write(StandIn.Show()); break;
 			case "click":
-				if (!StandIn.Click(arg)) Console.WriteLine("no enabled button \"" + arg + "\"");
+				if (!StandIn.Click(arg) && !StandIn.ClickObject(arg)) Console.WriteLine("no enabled button or object in view \"" + arg + "\"");
 				break;
 			case "type":
 				{

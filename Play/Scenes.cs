@@ -1,35 +1,91 @@
 // The scenes and prefabs of the game as the Unity editor would hold them: each object with its scripts,
 // the fields the Inspector gives them, and blank placeholder art.
+using System.Reflection;
 using UnityEngine;
 
 public static class Scenes
 {
+	/// <summary>The maps that Create Room offers, in the order RoomMultiplayerMenu knows them.</summary>
+	public static readonly string[] Maps = { "4 Towers", "Thunder Clap", "Byku", "Korv World", "Dead City", "Anubis", "Ultimate Fun" };
+
 	public static void Register()
 	{
-		StandIn.RegisterScene("Login", () => { Login s = Menu<Login>("Login"); s.Button = Click(); s.fpsKitLogo = Logo(); s.guiSKin = Skin(); });
-		StandIn.RegisterScene("Register", () => { Register s = Menu<Register>("Register"); s.Button = Click(); s.fpsKitLogo = Logo(); s.guiSKin = Skin(); });
-		StandIn.RegisterScene("Clan", () => { Clan s = Menu<Clan>("Clan"); s.Button = Click(); s.fpsKitLogo = Logo(); s.guiSKin = Skin(); });
-		StandIn.RegisterScene("Donate", () =>
+		StandIn.RegisterScene("SelectRegion", () => Menu<SelectRegion>("SelectRegion"));
+		StandIn.RegisterScene("LeaveRoom", () => Menu<LeaveRoom>("LeaveRoom"));
+		StandIn.RegisterScene("MainMenu", () =>
 		{
-			Donate s = Menu<Donate>("Donate");
-			s.Button = Click(); s.fpsKitLogo = Logo(); s.guiSKin = Skin(); s.donateImage = StandIn.Blank<Texture2D>("donate");
+			ConnectMenu menu = Menu<ConnectMenu>("MainMenu");
+			menu.version = "5.7";
+			foreach (string map in Maps)
+				menu.allMaps.Add(new ConnectMenu.AllMaps { mapName = map, mapPreview = StandIn.Blank<Texture2D>(map) });
 		});
-		StandIn.RegisterScene("ResourceNotFound", () =>
-		{
-			ResourceNotFound s = Menu<ResourceNotFound>("ResourceNotFound");
-			s.Button = Click(); s.fpsKitLogo = Logo(); s.guiSKin = Skin(); s.donateImage = StandIn.Blank<Texture2D>("donate");
-		});
+		StandIn.RegisterScene("Reconnect", () => Menu<Reconnect>("Reconnect"));
+		StandIn.RegisterScene("Login", () => Menu<Login>("Login"));
+		StandIn.RegisterScene("Register", () => Menu<Register>("Register"));
+		StandIn.RegisterScene("Clan", () => Menu<Clan>("Clan"));
+		StandIn.RegisterScene("Donate", () => Menu<Donate>("Donate"));
+		StandIn.RegisterScene("ResourceNotFound", () => Menu<ResourceNotFound>("ResourceNotFound"));
 		StandIn.RegisterScene("CreateUser", () => Menu<CreateUser>("CreateUser"));
+		StandIn.RegisterScene("PhotonHelpers", PhotonHelpers);
+		StandIn.RegisterPrefab("Box", () =>
+		{
+			GameObject box = new GameObject("Box", typeof(BoxCollider), typeof(OnClickDestroy), typeof(OnAwakePhysicsSettings));
+			return box;
+		});
 	}
 
-	// A menu scene: one object with the script and the AudioSource its buttons play through.
-	static T Menu<T>(string name) where T : Component
+	// The Photon helper scripts together: TestBase connects and makes a room; clicking the floor drops a box
+	// above the point clicked, clicking a box takes it away; the signs load the lobby or open the game's page.
+	static void PhotonHelpers()
+	{
+		GameObject cam = new GameObject("Main Camera", typeof(Camera), typeof(InputToEvent), typeof(PointedAtGameObjectInfo));
+		cam.tag = "MainCamera";
+		cam.transform.position = new Vector3(0, 10, -15);
+		cam.transform.rotation = Quaternion.Euler(30, 0, 0);
+
+		TestBase connect = new GameObject("Connect", typeof(ServerTime)).AddComponent<TestBase>();
+		connect.AutoConnect = true;
+
+		GameObject floor = new GameObject("Floor", typeof(BoxCollider), typeof(ManualPhotonViewAllocator));
+		floor.transform.position = new Vector3(0, -0.5f, 0);
+		floor.GetComponent<BoxCollider>().size = new Vector3(20, 1, 20);
+		floor.GetComponent<PhotonView>().viewID = 1;
+		floor.GetComponent<ManualPhotonViewAllocator>().Prefab = StandIn.Prefab("Box");
+
+		GameObject remote = new GameObject("RemoteBox", typeof(BoxCollider), typeof(OnAwakePhysicsSettings));
+		remote.transform.position = new Vector3(-6, 0.5f, 4);
+		remote.GetComponent<PhotonView>().viewID = 2001;
+
+		GameObject crate = new GameObject("Crate", typeof(BoxCollider), typeof(OnClickDestroy));
+		crate.transform.position = new Vector3(6, 0.5f, 4);
+		crate.GetComponent<PhotonView>().viewID = 2;
+
+		Sign("LobbySign", new Vector3(-4, 1, -4), OnClickLoadSomething.ResourceTypeOption.Scene, "MainMenu");
+		Sign("WebSign", new Vector3(4, 1, -4), OnClickLoadSomething.ResourceTypeOption.Web, "http://game-site.example/play-game");
+	}
+
+	static void Sign(string name, Vector3 at, OnClickLoadSomething.ResourceTypeOption type, string resource)
+	{
+		OnClickLoadSomething sign = new GameObject(name, typeof(BoxCollider)).AddComponent<OnClickLoadSomething>();
+		sign.transform.position = at;
+		sign.ResourceTypeToLoad = type;
+		sign.ResourceToLoad = resource;
+	}
+
+	// A menu scene: one object with the script, the AudioSource its buttons play through and blank art.
+	static T Menu<T>(string name) where T : MonoBehaviour
 	{
 		GameObject go = new GameObject(name, typeof(AudioSource));
-		return go.AddComponent<T>();
+		T script = go.AddComponent<T>();
+		Dress(script);
+		return script;
 	}
 
-	static AudioClip Click() { return StandIn.Blank<AudioClip>("button"); }
-	static Texture2D Logo() { return StandIn.Blank<Texture2D>("logo"); }
-	static GUISkin Skin() { return StandIn.Blank<GUISkin>("skin"); }
+	// Gives every art field of a script (textures, sounds, skins, fonts) a blank placeholder named after it.
+	static void Dress(MonoBehaviour script)
+	{
+		foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+			if ((f.FieldType == typeof(Texture) || f.FieldType == typeof(Texture2D) || f.FieldType == typeof(AudioClip) || f.FieldType == typeof(GUISkin) || f.FieldType == typeof(Font)) && f.GetValue(script) == null)
+				f.SetValue(script, StandIn.Blank(f.FieldType, f.Name));
+	}
 }

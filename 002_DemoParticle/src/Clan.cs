@@ -212,6 +212,7 @@ public class Clan : MonoBehaviour
 		{
 			PlayerPrefs.SetString("Player1 Name", playerName);
 			PlayerPrefs.SetString("Player1 Pass", playerPass);
+			PlayerPrefs.SetString("Player1 Clan", playerClan);
 		}
 		
 		

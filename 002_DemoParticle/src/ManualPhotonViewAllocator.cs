@@ -14,6 +14,12 @@ public class ManualPhotonViewAllocator : MonoBehaviour
 {
     public GameObject Prefab;
 
+    // InputToEvent sends OnClick to the object clicked: a click on this object spawns the Prefab above that point.
+    private void OnClick()
+    {
+        this.AllocateManualPhotonView();
+    }
+
     /// <summary>
     /// Call this to manually instantiate the Prefab. Remotely, other clients are instructed
     /// via RPC to do the same.

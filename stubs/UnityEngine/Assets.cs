@@ -61,7 +61,7 @@ namespace UnityEngine
 		}
 	}
 
-	public static class Physics
+	public static partial class Physics
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 	}

@@ -342,9 +342,12 @@ namespace UnityEngine
 				RunInvokes();
 				RunRoutines();
 				foreach (MonoBehaviour mb in Scripts()) if (mb.started && !mb.destroyed && mb.enabled) Message(mb, "LateUpdate", null, false);
-				GUI.BeginFrame();
-				foreach (MonoBehaviour mb in Scripts())
-					if (mb.started && !mb.destroyed && mb.enabled && Has(mb, "OnGUI")) { GUI.BeginScript(); Message(mb, "OnGUI", null, false); GUI.EndScript(); }
+				for (int pass = 0, passes = GUI.Passes; pass < passes; pass++)
+				{
+					GUI.BeginPass(pass);
+					foreach (MonoBehaviour mb in Scripts())
+						if (mb.started && !mb.destroyed && mb.enabled && Has(mb, "OnGUI")) { GUI.BeginScript(); Message(mb, "OnGUI", null, false); GUI.EndScript(); }
+				}
 				GUI.EndFrame();
 				EndOfFrame();
 				if (StandIn.FrameEnd != null) StandIn.FrameEnd();
@@ -442,6 +445,27 @@ namespace UnityEngine
 			}
 			foreach (Transform child in src.transform.children) CopyTree(child.gameObject, go.transform, map);
 			return go;
+		}
+
+		// A script in a scene or prefab gets its serialized fields as Unity's loader gives them: a string is
+		// empty, a list or array is empty and a serializable class is there, never null.
+		internal static void FillSerialized(object obj, int depth)
+		{
+			for (Type t = obj.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false))) continue;
+					Type ft = f.FieldType;
+					if (f.GetValue(obj) != null || !Serializable(ft) || typeof(Object).IsAssignableFrom(ft) || ft.IsValueType) continue;
+					if (ft == typeof(string)) f.SetValue(obj, "");
+					else if (ft.IsArray) f.SetValue(obj, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (depth < 7 && !ft.IsAbstract)
+					{
+						object v = Activator.CreateInstance(ft, true);
+						if (!(v is IList)) FillSerialized(v, depth + 1);
+						f.SetValue(obj, v);
+					}
+				}
 		}
 
 		// Copies what Unity would serialize: public and [SerializeField] fields of the game's scripts,

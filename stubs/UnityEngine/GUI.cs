@@ -20,11 +20,13 @@ namespace UnityEngine
 		}
 	}
 
+	[Serializable]
 	public class RectOffset
 	{
 		public int left, right, top, bottom;
 	}
 
+	[Serializable]
 	public class GUIStyle
 	{
 		public string name = "";
@@ -75,7 +77,7 @@ namespace UnityEngine
 		static readonly Dictionary<string, int> buttonsSeen = new Dictionary<string, int>();
 		static int fieldsSeen;
 		static string window;
-		struct PendingWindow { public int id; public WindowFunction func; public string title; }
+		struct PendingWindow { public int id; public WindowFunction func; public string title; public bool enabled; }
 		static readonly List<PendingWindow> windows = new List<PendingWindow>();
 
 		internal static void Reset()
@@ -88,16 +90,26 @@ namespace UnityEngine
 
 		static void ResetState() { color = contentColor = backgroundColor = Color.white; enabled = true; changed = false; depth = 0; current = null; }
 
-		internal static void BeginFrame() { drawn = new List<GuiControl>(); buttonsSeen.Clear(); fieldsSeen = 0; window = null; }
+		// Unity calls OnGUI once for each event: the host's click or typing first (when there is any), then
+		// Layout and Repaint. Only the Repaint pass is recorded; input reaches the controls in its own pass.
+		internal static int Passes { get { return clickText != null || typeText != null ? 3 : 2; } }
+		internal static void BeginPass(int pass)
+		{
+			inputPass = pass == 0 && Passes == 3;
+			recording = pass == Passes - 1;
+			drawn = new List<GuiControl>(); buttonsSeen.Clear(); fieldsSeen = 0; window = null;
+		}
+		static bool inputPass, recording;
 		internal static void BeginScript() { ResetState(); windows.Clear(); }
-		// A window's function runs after the OnGUI call that declared it has returned, as in Unity.
+		// A window's function runs after the OnGUI call that declared it has returned, as in Unity, with
+		// GUI.enabled as it was where the window was declared.
 		internal static void EndScript()
 		{
 			for (int i = 0; i < windows.Count; i++)
 			{
 				PendingWindow w = windows[i];
 				window = w.title;
-				enabled = true;
+				enabled = w.enabled;
 				Record("Window", w.title);
 				try { w.func(w.id); }
 				catch (Exception e) { Debug.LogException(e); }
@@ -114,7 +126,7 @@ namespace UnityEngine
 		static GuiControl Record(string kind, string text)
 		{
 			GuiControl c = new GuiControl { Kind = kind, Text = text ?? "", Enabled = enabled, Window = window };
-			drawn.Add(c);
+			if (recording) drawn.Add(c);
 			return c;
 		}
 
@@ -124,30 +136,29 @@ namespace UnityEngine
 			int n;
 			buttonsSeen.TryGetValue(c.Text, out n);
 			buttonsSeen[c.Text] = n + 1;
-			return c.Enabled && clickText == c.Text && clickOrdinal == n;
+			return inputPass && c.Enabled && clickText == c.Text && clickOrdinal == n;
 		}
 
 		internal static string Field(string text, int maxLength)
 		{
 			GuiControl c = Record("TextField", text);
 			int n = fieldsSeen++;
-			if (!c.Enabled || typeText == null || typeOrdinal != n) return text;
+			if (!inputPass || !c.Enabled || typeText == null || typeOrdinal != n) return text;
 			string typed = maxLength > 0 && typeText.Length > maxLength ? typeText.Substring(0, maxLength) : typeText;
 			c.Text = typed;
 			changed = true;
 			return typed;
 		}
 
-		static string Name(Texture t) { return t ? t.name : ""; }
-
 		// ---- controls ----
 		public static void Label(Rect position, string text) { Record("Label", text); }
 		public static void Label(Rect position, string text, GUIStyle style) { Record("Label", text); }
-		public static void Label(Rect position, Texture image) { Record("Label", Name(image)); }
-		public static void Label(Rect position, Texture image, GUIStyle style) { Record("Label", Name(image)); }
+		// A picture alone is drawn, not recorded.
+		public static void Label(Rect position, Texture image) { }
+		public static void Label(Rect position, Texture image, GUIStyle style) { }
 		public static void Box(Rect position, string text) { Record("Box", text); }
 		public static void Box(Rect position, string text, GUIStyle style) { Record("Box", text); }
-		public static void Box(Rect position, Texture image, GUIStyle style) { Record("Box", Name(image)); }
+		public static void Box(Rect position, Texture image, GUIStyle style) { }
 		public static bool Button(Rect position, string text) { return Pressed(text); }
 		public static bool Button(Rect position, string text, GUIStyle style) { return Pressed(text); }
 		public static string TextField(Rect position, string text) { return Field(text, -1); }
@@ -158,7 +169,7 @@ namespace UnityEngine
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { }
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
 		{
-			windows.Add(new PendingWindow { id = id, func = func, title = text });
+			windows.Add(new PendingWindow { id = id, func = func, title = text, enabled = enabled });
 			return clientRect;
 		}
 		public static void FocusWindow(int windowID) { }

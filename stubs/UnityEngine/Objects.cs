@@ -85,6 +85,7 @@ namespace UnityEngine
 				foreach (Type need in new[] { r.m_Type0, r.m_Type1 })
 					if (need != null && GetComponent(need) == null) AddComponent(need);
 			Component c = (Component)Activator.CreateInstance(type, true);
+			if ((held || isAsset) && c is MonoBehaviour) Engine.FillSerialized(c, 0);
 			Attach(c);
 			Engine.Added(c);
 			return c;
@@ -139,6 +140,8 @@ namespace UnityEngine
 
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
+		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 
 		public static GameObject Find(string name)
 		{
@@ -182,6 +185,8 @@ namespace UnityEngine
 
 		public AudioSource audio { get { return go.audio; } }
 		public ParticleSystem particleSystem { get { return go.particleSystem; } }
+		public Collider collider { get { return go.collider; } }
+		public Rigidbody rigidbody { get { return go.rigidbody; } }
 	}
 
 	public class Behaviour : Component
@@ -301,4 +306,7 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class SerializeField : Attribute { }
 	public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
+	/// <summary>Marks a method that Photon's PhotonView.RPC may call (Unity 4's networking attribute, which PUN uses).</summary>
+	[AttributeUsage(AttributeTargets.Method)]
+	public sealed class RPC : Attribute { }
 }

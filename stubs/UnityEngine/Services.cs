@@ -38,7 +38,7 @@ namespace UnityEngine
 
 		internal static float wheel, nextWheel;
 
-		internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); nextDown.Clear(); nextUp.Clear(); wheel = nextWheel = 0; }
+		internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); nextDown.Clear(); nextUp.Clear(); wheel = nextWheel = 0; mousePosition = Vector3.zero; }
 		internal static void Press(KeyCode k) { held.Add(k); nextDown.Add(k); }
 		internal static void Release(KeyCode k) { held.Remove(k); nextUp.Add(k); }
 		internal static void BeginFrame()
@@ -82,6 +82,10 @@ namespace UnityEngine
 			throw new ArgumentException("Input Axis " + axisName + " is not setup.");
 		}
 
+		public static Vector3 mousePosition;
+		public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
+		public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
+
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
@@ -106,6 +110,7 @@ namespace UnityEngine
 	{
 		public static int width { get { return 1024; } }
 		public static int height { get { return 768; } }
+		public static bool lockCursor;
 	}
 
 	public enum ThreadPriority { Low = 0, BelowNormal = 1, Normal = 2, High = 4 }
@@ -120,6 +125,9 @@ namespace UnityEngine
 		public static string loadedLevelName { get; internal set; }
 		public static int loadedLevel { get; internal set; }
 		public static ThreadPriority backgroundLoadingPriority = ThreadPriority.BelowNormal;
+		// The stand-in is a standalone player, not the web player: it has no page address.
+		public static bool isWebPlayer { get { return false; } }
+		public static string absoluteURL { get { return ""; } }
 
 		public static void LoadLevel(string name) { Engine.RequestLoad(name); }
 		public static AsyncOperation LoadLevelAsync(string name) { return Engine.RequestLoad(name); }
@@ -134,6 +142,7 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { StandIn.Print(message == null ? "Null" : message.ToString()); }
 		public static void LogError(object message) { StandIn.Print("[error] " + message); }
+		public static void LogWarning(object message) { StandIn.Print("[warning] " + message); }
 		public static void LogException(Exception e) { StandIn.Print("[error] " + e.GetType().Name + ": " + e.Message + " " + Where(e)); }
 		static string Where(Exception e)
 		{

@@ -47,9 +47,10 @@ namespace UnityEngine
 		public static void RegisterPrefab(string name, Func<GameObject> build) { Engine.prefabBuilders[name] = build; Engine.prefabs.Remove(name); }
 		public static GameObject Prefab(string name) { return Engine.Prefab(name); }
 		/// <summary>A blank placeholder asset (texture, sound, skin, material, font).</summary>
-		public static T Blank<T>(string name) where T : Object
+		public static T Blank<T>(string name) where T : Object { return (T)Blank(typeof(T), name); }
+		public static Object Blank(Type type, string name)
 		{
-			T asset = (T)(typeof(T) == typeof(Texture2D) ? new Texture2D(1, 1) : Activator.CreateInstance(typeof(T), true));
+			Object asset = type == typeof(Texture2D) || type == typeof(Texture) ? new Texture2D(1, 1) : (Object)Activator.CreateInstance(type, true);
 			asset.name = name;
 			return asset;
 		}
@@ -77,25 +78,37 @@ namespace UnityEngine
 			for (int i = 0; i < GUI.last.Count; i++) sb.Append(i).Append(' ').Append(GUI.last[i]).Append('\n');
 			return sb.ToString();
 		}
-		/// <summary>True when an enabled button with this text was drawn; it then returns true in the next frame.
-		/// That frame and one more run, so that the controls show what the click did.</summary>
+		/// <summary>True when an enabled button with this text was drawn; it then returns true in the next frame, which runs.</summary>
 		public static bool Click(string text)
 		{
 			List<GuiControl> buttons = GUI.last.Where(c => c.Kind == "Button" && c.Text == text).ToList();
 			int n = buttons.FindIndex(c => c.Enabled);
 			if (n < 0) return false;
 			GUI.clickText = text; GUI.clickOrdinal = n;
-			Frames(2);
+			Frame();
 			return true;
 		}
-		/// <summary>Types text into control number index of Show (a text field); the field returns it in the next frame.
-		/// That frame and one more run.</summary>
+		/// <summary>Points the mouse through the main camera at the middle of the named object's collider and clicks
+		/// (the left button is down for one frame, which runs). False when no camera sees it.</summary>
+		public static bool ClickObject(string name)
+		{
+			GameObject go = GameObject.Find(name);
+			Camera cam = Camera.main;
+			if (go == null || cam == null || go.collider == null) return false;
+			Vector3 p = cam.WorldToScreenPoint(go.transform.TransformPoint(go.collider.Center));
+			if (p.z <= 0) return false;
+			Input.mousePosition = new Vector3(p.x, p.y, 0);
+			Key(KeyCode.Mouse0);
+			return true;
+		}
+
+		/// <summary>Types text into control number index of Show (a text field); the field returns it in the next frame, which runs.</summary>
 		public static bool Type(int index, string text)
 		{
 			if (index < 0 || index >= GUI.last.Count || GUI.last[index].Kind != "TextField" || !GUI.last[index].Enabled) return false;
 			GUI.typeOrdinal = GUI.last.Take(index).Count(c => c.Kind == "TextField");
 			GUI.typeText = text;
-			Frames(2);
+			Frame();
 			return true;
 		}
 		/// <summary>The Show number of the n-th text field (0-based) drawn in the last frame.</summary>
@@ -129,7 +142,7 @@ namespace UnityEngine
 		static void Describe(GameObject go, int depth, StringBuilder sb)
 		{
 			sb.Append(' ', depth * 2).Append(go.name).Append(go.activeSelf ? "" : " (inactive)").Append(go.tag == "Untagged" ? "" : " [" + go.tag + "]")
-				.Append(": ").Append(string.Join(", ", go.components.Where(c => !(c is Transform)).Select(c => c.GetType().Name + (c is Behaviour && !((Behaviour)c).enabled ? " (off)" : "")))).Append('\n');
+				.Append(": ").Append(string.Join(", ", go.components.Where(c => !(c is Transform)).Select(c => c.GetType().Name + (c is Behaviour && !((Behaviour)c).enabled ? " (off)" : "") + (c is Rigidbody && ((Rigidbody)c).isKinematic ? " (kinematic)" : "")))).Append('\n');
 			foreach (Transform child in go.transform.children) Describe(child.gameObject, depth + 1, sb);
 		}
 	}

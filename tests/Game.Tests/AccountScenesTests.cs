@@ -19,6 +19,7 @@ public class AccountScenesTests
 		Game.Type(0, "alice");
 		Game.Type(1, "secret");
 		Game.Click("Login");
+		StandIn.Frame();
 		Assert.True(Game.Logged("[www] POST http://game-server.example/login5.php (user, password)"));
 		Assert.True(Game.Shows("Database Problem, Try later.."));
 
@@ -42,6 +43,7 @@ public class AccountScenesTests
 		Game.Type(0, "bob");
 		Game.Type(1, "pw");
 		Game.Click("Register");
+		StandIn.Frame();
 		Assert.True(Game.Logged("[www] POST http://game-site.example/register.php (user, password)"));
 		Assert.True(Game.Shows("Database Problem, Try later.."));
 	}
@@ -54,6 +56,7 @@ public class AccountScenesTests
 		Assert.True(Game.Shows("WOLVE"));
 
 		Game.Click("Save");
+		StandIn.Frame();
 		Assert.True(Game.Logged("[www] POST http://game-server.example/login5.php (user, password)"));
 		Assert.True(Game.Shows("Database Problem, Try later.."));
 

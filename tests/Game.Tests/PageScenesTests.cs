@@ -31,6 +31,7 @@ public class PageScenesTests
 	{
 		Game.Start("CreateUser", "Player1 Name", "carol");
 		Game.Click("Add +1 Kill");
+		StandIn.Frame();
 		Assert.True(Game.Logged("[www] POST http://game-server.example/unitytest/register.php (user)"));
 		CreateUser page = (CreateUser)Object.FindObjectsOfType(typeof(CreateUser))[0];
 		string message = (string)typeof(CreateUser).GetField("message", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
