@@ -50,7 +50,7 @@ public static class PhotonNetwork
 	static PhotonNetwork()
 	{
 		Reset();
-		StandIn.FrameEnd += Tick;
+		StandIn.AfterUpdate += Tick;
 		StandIn.Resetting += Reset;
 	}
 
@@ -112,6 +112,7 @@ public static class PhotonNetwork
 		Later(() =>
 		{
 			if (state != State.Connecting) return;
+			Debug.Log("[photon] connected to " + PhotonServerSettings.ServerAddress + ", app id " + PhotonServerSettings.AppID + ", version " + gameVersion + " (the in-process server)");
 			FetchServerTimestamp();
 			state = State.ConnectedToMaster;
 			Callback("OnConnectedToPhoton");

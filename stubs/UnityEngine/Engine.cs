@@ -339,6 +339,7 @@ namespace UnityEngine
 				foreach (MonoBehaviour mb in Scripts())
 					if (!mb.started && !mb.destroyed && mb.enabled) { mb.started = true; Message(mb, "Start", null, false); }
 				foreach (MonoBehaviour mb in Scripts()) if (mb.started && !mb.destroyed && mb.enabled) Message(mb, "Update", null, false);
+				if (StandIn.AfterUpdate != null) StandIn.AfterUpdate();
 				RunInvokes();
 				RunRoutines();
 				foreach (MonoBehaviour mb in Scripts()) if (mb.started && !mb.destroyed && mb.enabled) Message(mb, "LateUpdate", null, false);
@@ -350,7 +351,6 @@ namespace UnityEngine
 				}
 				GUI.EndFrame();
 				EndOfFrame();
-				if (StandIn.FrameEnd != null) StandIn.FrameEnd();
 				Input.EndFrame();
 			}
 			finally { inFrame = false; }

@@ -16,8 +16,8 @@ namespace UnityEngine
 		public static readonly List<string> Log = new List<string>();
 		public static readonly List<string> OpenedUrls = new List<string>();
 
-		/// <summary>Hooks of other stand-ins (Photon): run at each fixed step, at the end of each frame, and on Reset.</summary>
-		public static Action FixedStep, FrameEnd, Resetting;
+		/// <summary>Hooks of other stand-ins (Photon): run at each fixed step, once a frame after the scripts' Update (where PUN dispatches), and on Reset.</summary>
+		public static Action FixedStep, AfterUpdate, Resetting;
 
 		internal static void Print(string line)
 		{

@@ -7,20 +7,39 @@ using Xunit;
 // Starts a scene of Play's from a fresh engine, and reads what the player would see.
 static class Game
 {
-	// prefs: key, value, key, value... saved before the scene starts.
-	public static void Start(string scene, params string[] prefs)
+	// A fresh engine with Play's scenes and no web server reachable; prefs: key, value, ... saved first.
+	public static void Fresh(params string[] prefs)
 	{
 		StandIn.Reset();
 		StandIn.Output = null;
 		System.Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:1");
 		for (int i = 0; i < prefs.Length; i += 2) PlayerPrefs.SetString(prefs[i], prefs[i + 1]);
 		Scenes.Register();
+	}
+
+	public static void Start(string scene, params string[] prefs)
+	{
+		Fresh(prefs);
 		StandIn.LoadScene(scene);
+	}
+
+	// An earlier session of this client made a room, which stays on the server once it is left.
+	public static void OpenRoom(string name, string map, string mode)
+	{
+		PhotonNetwork.ConnectUsingSettings("v5.7");
+		StandIn.Frames(2);
+		ExitGames.Client.Photon.Hashtable props = new ExitGames.Client.Photon.Hashtable { { "MapName", map }, { "RoundDuration", 480 }, { "GameMode", mode } };
+		PhotonNetwork.CreateRoom(name, true, true, 12, props, new[] { "MapName", "RoundDuration", "GameMode" });
+		StandIn.Frames(2);
+		PhotonNetwork.Disconnect();
+		StandIn.Frame();
 	}
 
 	public static bool Shows(string text) { return StandIn.Controls.Any(c => c.Text == text); }
 	public static void Type(int field, string text) { Assert.True(StandIn.Type(StandIn.Field(field), text)); }
 	public static void Click(string button) { Assert.True(StandIn.Click(button), "no button " + button); }
+	public static void ClickObject(string name) { Assert.True(StandIn.ClickObject(name), "can't click " + name); }
+	public static bool Disabled(string button) { return StandIn.Controls.Any(c => c.Kind == "Button" && c.Text == button && !c.Enabled); }
 	public static bool Logged(string start) { return StandIn.Log.Any(l => l.StartsWith(start)); }
 	// A load of this scene was asked for: it loaded, or the engine said it isn't in the build.
 	public static bool Asked(string scene) { return Logged("[scene] " + scene) || Logged("[error] Level '" + scene + "'"); }
