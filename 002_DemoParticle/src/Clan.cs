@@ -108,9 +108,9 @@ public class Clan : MonoBehaviour
 				message2 = "Clan Saved";
 				
 				WWWForm form = new WWWForm();
-				form.AddField("user", name1);
+				form.AddField("userx", name1);
 				form.AddField("password", pass1);
-				form.AddField("clan", clan1);
+				form.AddField("clanx", clan1);
 				WWW w2 = new WWW("http://game-server.example/addClan.php",form);
 				StartCoroutine(addClanFunc(w2));
 				StartCoroutine(buttonPress());

@@ -3405,6 +3405,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			if(w2.text == string.Empty) {
 				Debug.Log("Not banned");
 			} else {
+				Logout();
 				PlayerPrefs.SetString("GetPopUpTitle", "Account Banned!");
 				PlayerPrefs.SetString("GetPopUpMessage", "Reason:  " + w2.text);
 				GetPopUpTitle = PlayerPrefs.GetString("GetPopUpTitle");
@@ -3422,7 +3423,6 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				OnPopUp = true;
 				PlayerPrefs.SetInt("score", 0);
 				PlayerPrefs.SetInt("GetTotalScore", 0);
-				Logout();
 			}
 		}
 	}

@@ -7,9 +7,13 @@ using Xunit;
 // Starts a scene of Play's from a fresh engine, and reads what the player would see.
 static class Game
 {
+	static WebServer server;
+
 	// A fresh engine with Play's scenes and no web server reachable; prefs: key, value, ... saved first.
 	public static void Fresh(params string[] prefs)
 	{
+		if (server != null) server.Stop();
+		server = null;
 		StandIn.Reset();
 		StandIn.Output = null;
 		System.Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:1");
@@ -21,6 +25,26 @@ static class Game
 	{
 		Fresh(prefs);
 		StandIn.LoadScene(scene);
+	}
+
+	// The game's web server stand-in, started for this test with an empty store.
+	public static void Serve(string version = null, params string[] moderators)
+	{
+		System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		server = new WebServer(port, version, "", moderators);
+		server.Start();
+		System.Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:" + port);
+	}
+
+	// What another player or a page of the site posts to the server; fields: name, value, ...
+	public static string Post(string file, params string[] fields)
+	{
+		WWWForm form = new WWWForm();
+		for (int i = 0; i < fields.Length; i += 2) form.AddField(fields[i], fields[i + 1]);
+		return new WWW("http://game-server.example/game_php/" + file, form).text;
 	}
 
 	// An earlier session of this client made a room, which stays on the server once it is left.
