@@ -6,7 +6,7 @@ using UnityEngine;
 
 static class Program
 {
-	const string Help = "commands: show | click TEXT | type N TEXT | key K | hold K | release K | wheel N | wait SECONDS | frames N | prefs | objects | quit";
+	const string Help = "commands: show | click TEXT | type N TEXT | key K | hold K | release K | wheel N | wait SECONDS | frames N | prefs [KEY VALUE] | objects | quit";
 
 	static string lastLine;
 	static int repeats;
@@ -78,7 +78,14 @@ static class Program
 			case "wheel": StandIn.Wheel(float.Parse(arg, CultureInfo.InvariantCulture)); break;
 			case "wait": StandIn.Wait(float.Parse(arg, CultureInfo.InvariantCulture)); break;
 			case "frames": StandIn.Frames(int.Parse(arg)); break;
-			case "prefs": Console.Write(StandIn.Prefs()); break;
+			case "prefs":
+				{
+					// "prefs KEY VALUE" saves a string, as the game's prefs from an earlier run would hold it.
+					int space = arg.IndexOf(' ');
+					if (space > 0) PlayerPrefs.SetString(arg.Substring(0, space), arg.Substring(space + 1));
+					else Console.Write(StandIn.Prefs());
+					break;
+				}
 			case "objects": Console.Write(StandIn.Objects()); break;
 			default: Console.WriteLine(Help); break;
 		}

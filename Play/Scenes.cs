@@ -3,7 +3,7 @@
 using System.Reflection;
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
 	/// <summary>The maps that Create Room offers, in the order RoomMultiplayerMenu knows them.</summary>
 	public static readonly string[] Maps = { "4 Towers", "Thunder Clap", "Byku", "Korv World", "Dead City", "Anubis", "Ultimate Fun" };
@@ -27,6 +27,9 @@ public static class Scenes
 		StandIn.RegisterScene("ResourceNotFound", () => Menu<ResourceNotFound>("ResourceNotFound"));
 		StandIn.RegisterScene("CreateUser", () => Menu<CreateUser>("CreateUser"));
 		StandIn.RegisterScene("PhotonHelpers", PhotonHelpers);
+		StandIn.RegisterScene("Level", Level);
+		StandIn.RegisterPrefab("Player", Player);
+		StandIn.RegisterPrefab("Explosion", () => new GameObject("Explosion", typeof(CFX_AutoDestructShuriken)));
 		StandIn.RegisterPrefab("Box", () =>
 		{
 			GameObject box = new GameObject("Box", typeof(BoxCollider), typeof(OnClickDestroy), typeof(OnAwakePhysicsSettings));

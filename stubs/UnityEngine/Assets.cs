@@ -20,6 +20,8 @@ namespace UnityEngine
 	public sealed class AudioClip : Object
 	{
 		internal AudioClip() { }
+		/// <summary>A blank clip lasts one second.</summary>
+		public float length { get { return 1; } }
 	}
 
 	public sealed class Font : Object
@@ -34,11 +36,41 @@ namespace UnityEngine
 		public void SetFloat(string propertyName, float value) { floats[propertyName] = value; }
 	}
 
+	// Nothing is heard: a sound played is printed, and the source plays for the clip's length at its pitch.
 	public sealed class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = clip != null; }
+		public float pitch = 1;
+		float until = float.NegativeInfinity;
+		public bool isPlaying { get { return Time.time < until; } }
+		public void Play()
+		{
+			if (clip == null) return;
+			until = Time.time + clip.length / Math.Max(pitch, 0.01f);
+			StandIn.Print("[sound] " + clip.name);
+		}
+		public void PlayOneShot(AudioClip clip)
+		{
+			if (clip != null) StandIn.Print("[sound] " + clip.name);
+		}
+	}
+
+	public sealed class Animator : Behaviour
+	{
+		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		public void SetBool(string name, bool value) { bools[name] = value; }
+		public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
+	}
+
+	// The legacy particle emitter: it emits while emit is on; there are no particles to see.
+	public sealed class ParticleEmitter : Component
+	{
+		public bool emit = true;
+	}
+
+	public static class RenderSettings
+	{
+		public static bool fog;
 	}
 
 	// A particle system without particles: it is alive for its duration (Unity's default, 5 s) after it starts playing.

@@ -330,12 +330,16 @@ namespace UnityEngine
 			{
 				Time.Advance();
 				Input.BeginFrame();
-				while (Time.fixedTime + Time.fixedDeltaTime <= Time.time)
+				float frameTime = Time.time, frameDelta = Time.deltaTime;
+				while (Time.fixedTime + Time.fixedDeltaTime <= frameTime)
 				{
+					// Inside a fixed step, time and deltaTime are the step's, as in Unity.
 					Time.fixedTime += Time.fixedDeltaTime;
+					Time.time = Time.fixedTime; Time.deltaTime = Time.fixedDeltaTime;
 					foreach (MonoBehaviour mb in Scripts()) if (mb.started && !mb.destroyed) Message(mb, "FixedUpdate", null, false);
-					if (StandIn.FixedStep != null) StandIn.FixedStep();
+					Physics.Step();
 				}
+				Time.time = frameTime; Time.deltaTime = frameDelta;
 				foreach (MonoBehaviour mb in Scripts())
 					if (!mb.started && !mb.destroyed && mb.enabled) { mb.started = true; Message(mb, "Start", null, false); }
 				foreach (MonoBehaviour mb in Scripts()) if (mb.started && !mb.destroyed && mb.enabled) Message(mb, "Update", null, false);

@@ -14,9 +14,11 @@ namespace UnityEngine
 	{
 		public string Kind, Text, Window;
 		public bool Enabled;
+		/// <summary>Drawn (nearly) transparent: there, but not to be seen.</summary>
+		public bool Faded;
 		public override string ToString()
 		{
-			return (Window != null && Kind != "Window" ? "  " : "") + Kind + " \"" + Text + "\"" + (Enabled ? "" : " (disabled)");
+			return (Window != null && Kind != "Window" ? "  " : "") + Kind + " \"" + Text + "\"" + (Enabled ? "" : " (disabled)") + (Faded ? " (faded)" : "");
 		}
 	}
 
@@ -102,7 +104,7 @@ namespace UnityEngine
 		static bool inputPass, recording;
 		internal static void BeginScript() { ResetState(); windows.Clear(); }
 		// A window's function runs after the OnGUI call that declared it has returned, as in Unity, with
-		// GUI.enabled as it was where the window was declared.
+		// GUI.enabled as it was where the window was declared and its contents in full colour.
 		internal static void EndScript()
 		{
 			for (int i = 0; i < windows.Count; i++)
@@ -110,6 +112,7 @@ namespace UnityEngine
 				PendingWindow w = windows[i];
 				window = w.title;
 				enabled = w.enabled;
+				color = Color.white;
 				Record("Window", w.title);
 				try { w.func(w.id); }
 				catch (Exception e) { Debug.LogException(e); }
@@ -125,7 +128,7 @@ namespace UnityEngine
 
 		static GuiControl Record(string kind, string text)
 		{
-			GuiControl c = new GuiControl { Kind = kind, Text = text ?? "", Enabled = enabled, Window = window };
+			GuiControl c = new GuiControl { Kind = kind, Text = text ?? "", Enabled = enabled, Window = window, Faded = color.a < 0.05f };
 			if (recording) drawn.Add(c);
 			return c;
 		}

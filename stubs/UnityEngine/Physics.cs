@@ -1,6 +1,9 @@
 // Stand-in for the Unity 4 engine's physics and cameras, plainly: colliders are boxes around their object,
-// a ray from a camera finds the nearest box it meets.
+// a ray from a camera finds the nearest box it meets; each fixed step moves the bodies, sends
+// OnCollisionEnter where a moving body meets a solid box and OnTriggerEnter/Stay/Exit where a trigger
+// overlaps another collider; a CharacterController moves until a solid box stops it.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -17,12 +20,44 @@ namespace UnityEngine
 		public Collider collider { get; internal set; }
 	}
 
+	public struct ContactPoint
+	{
+		public Vector3 point, normal;
+	}
+
+	public class Collision
+	{
+		public ContactPoint[] contacts { get; internal set; }
+	}
+
 	public class Collider : Component
 	{
 		public bool enabled = true;
 		public bool isTrigger;
 		internal virtual Vector3 Center { get { return Vector3.zero; } }
 		internal virtual Vector3 Size { get { return Vector3.one; } }
+
+		// The box in the world, axis-aligned around the rotated box.
+		internal void Bounds(out Vector3 min, out Vector3 max)
+		{
+			min = new Vector3(float.MaxValue, float.MaxValue, float.MaxValue);
+			max = -min;
+			for (int i = 0; i < 8; i++)
+			{
+				Vector3 corner = Center + Vector3.Scale(Size / 2, new Vector3((i & 1) == 0 ? -1 : 1, (i & 2) == 0 ? -1 : 1, (i & 4) == 0 ? -1 : 1));
+				Vector3 w = transform.TransformPoint(corner);
+				min = new Vector3(Math.Min(min.x, w.x), Math.Min(min.y, w.y), Math.Min(min.z, w.z));
+				max = new Vector3(Math.Max(max.x, w.x), Math.Max(max.y, w.y), Math.Max(max.z, w.z));
+			}
+		}
+
+		internal bool Overlaps(Collider other)
+		{
+			Vector3 a0, a1, b0, b1;
+			Bounds(out a0, out a1); other.Bounds(out b0, out b1);
+			const float e = 1e-4f;
+			return a0.x < b1.x - e && a1.x > b0.x + e && a0.y < b1.y - e && a1.y > b0.y + e && a0.z < b1.z - e && a1.z > b0.z + e;
+		}
 
 		// Meets the ray with this box in its own space, where the box is axis-aligned.
 		internal bool Raycast(Ray ray, float maxDistance, out RaycastHit hit)
@@ -66,6 +101,43 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
+		public bool useGravity = true;
+		public Vector3 velocity;
+	}
+
+	public class CharacterController : Collider
+	{
+		public float height = 2;
+		public float radius = 0.5f;
+		public Vector3 center;
+		public bool isGrounded { get; private set; }
+		internal override Vector3 Center { get { return center; } }
+		internal override Vector3 Size { get { return new Vector3(radius * 2, height, radius * 2); } }
+
+		// Moves along y, then x, then z; a solid box in the way stops that part of the motion.
+		public void Move(Vector3 motion)
+		{
+			isGrounded = false;
+			for (int axis = 0; axis < 3; axis++)
+			{
+				int a = axis == 0 ? 1 : axis == 1 ? 0 : 2;
+				float d = a == 0 ? motion.x : a == 1 ? motion.y : motion.z;
+				if (d == 0) continue;
+				Vector3 step = a == 0 ? new Vector3(d, 0, 0) : a == 1 ? new Vector3(0, d, 0) : new Vector3(0, 0, d);
+				transform.position += step;
+				foreach (Collider c in Physics.Solids())
+				{
+					if (c.gameObject == gameObject || !Overlaps(c)) continue;
+					Vector3 mine0, mine1, b0, b1;
+					Bounds(out mine0, out mine1); c.Bounds(out b0, out b1);
+					float back = d > 0 ? Get(mine1, a) - Get(b0, a) : Get(mine0, a) - Get(b1, a);
+					transform.position -= a == 0 ? new Vector3(back, 0, 0) : a == 1 ? new Vector3(0, back, 0) : new Vector3(0, 0, back);
+					if (a == 1 && d < 0) isGrounded = true;
+				}
+			}
+		}
+
+		static float Get(Vector3 v, int a) { return a == 0 ? v.x : a == 1 ? v.y : v.z; }
 	}
 
 	public sealed class Camera : Behaviour
@@ -99,6 +171,68 @@ namespace UnityEngine
 
 	public static partial class Physics
 	{
+		static readonly HashSet<KeyValuePair<Collider, Collider>> inside = new HashSet<KeyValuePair<Collider, Collider>>();
+		static readonly HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
+		internal static void Reset() { inside.Clear(); touching.Clear(); }
+
+		static List<Collider> Colliders()
+		{
+			List<Collider> l = new List<Collider>();
+			foreach (Collider c in Object.FindObjectsOfType(typeof(Collider))) if (c.enabled) l.Add(c);
+			return l;
+		}
+		internal static List<Collider> Solids() { return Colliders().FindAll(c => !c.isTrigger); }
+
+		// One fixed step: bodies fall and fly, then meet solid boxes, then triggers see what is in them.
+		internal static void Step()
+		{
+			float dt = Time.fixedDeltaTime;
+			foreach (Rigidbody rb in Object.FindObjectsOfType(typeof(Rigidbody)))
+			{
+				if (rb.isKinematic) continue;
+				if (rb.useGravity) rb.velocity += gravity * dt;
+				Vector3 before = rb.transform.position;
+				rb.transform.position += rb.velocity * dt;
+				Collider mine = rb.collider;
+				if (mine == null || !mine.enabled || mine.isTrigger) continue;
+				foreach (Collider other in Solids())
+				{
+					KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(mine, other);
+					if (other.gameObject == rb.gameObject || !mine.Overlaps(other)) { touching.Remove(pair); continue; }
+					if (!touching.Add(pair)) continue;
+					Vector3 b0, b1;
+					other.Bounds(out b0, out b1);
+					Vector3 p = before;
+					Vector3 point = new Vector3(Mathf.Clamp(p.x, b0.x, b1.x), Mathf.Clamp(p.y, b0.y, b1.y), Mathf.Clamp(p.z, b0.z, b1.z));
+					Vector3 normal = (p - point).sqrMagnitude > 1e-8f ? (p - point).normalized : -rb.velocity.normalized;
+					rb.transform.position = before;
+					rb.velocity = Vector3.zero;
+					Collision hit = new Collision { contacts = new[] { new ContactPoint { point = point, normal = normal } } };
+					rb.gameObject.SendMessage("OnCollisionEnter", hit, SendMessageOptions.DontRequireReceiver);
+					break;
+				}
+			}
+			HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>();
+			List<Collider> all = Colliders();
+			foreach (Collider t in all)
+				if (t.isTrigger)
+					foreach (Collider c in all)
+						if (c != t && c.gameObject != t.gameObject && t.Overlaps(c)) now.Add(new KeyValuePair<Collider, Collider>(t, c));
+			foreach (KeyValuePair<Collider, Collider> pair in now)
+				Tell(pair, inside.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter");
+			foreach (KeyValuePair<Collider, Collider> pair in inside)
+				if (!now.Contains(pair) && pair.Key && pair.Value) Tell(pair, "OnTriggerExit");
+			inside.Clear();
+			inside.UnionWith(now);
+		}
+
+		// Both the trigger and the collider in it hear of it, each given the other.
+		static void Tell(KeyValuePair<Collider, Collider> pair, string message)
+		{
+			if (pair.Key && pair.Value) pair.Key.gameObject.SendMessage(message, pair.Value, SendMessageOptions.DontRequireReceiver);
+			if (pair.Key && pair.Value) pair.Value.gameObject.SendMessage(message, pair.Key, SendMessageOptions.DontRequireReceiver);
+		}
+
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity); }
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
 		{

@@ -16,8 +16,8 @@ namespace UnityEngine
 		public static readonly List<string> Log = new List<string>();
 		public static readonly List<string> OpenedUrls = new List<string>();
 
-		/// <summary>Hooks of other stand-ins (Photon): run at each fixed step, once a frame after the scripts' Update (where PUN dispatches), and on Reset.</summary>
-		public static Action FixedStep, AfterUpdate, Resetting;
+		/// <summary>Hooks of other stand-ins (Photon): run once a frame after the scripts' Update (where PUN dispatches), and on Reset.</summary>
+		public static Action AfterUpdate, Resetting;
 
 		internal static void Print(string line)
 		{
@@ -34,6 +34,8 @@ namespace UnityEngine
 			PlayerPrefs.DeleteAll();
 			GUI.Reset();
 			Random.Reset();
+			Physics.Reset();
+			RenderSettings.fog = false;
 			Log.Clear();
 			OpenedUrls.Clear();
 			Application.loadedLevelName = null;
@@ -142,6 +144,7 @@ namespace UnityEngine
 		static void Describe(GameObject go, int depth, StringBuilder sb)
 		{
 			sb.Append(' ', depth * 2).Append(go.name).Append(go.activeSelf ? "" : " (inactive)").Append(go.tag == "Untagged" ? "" : " [" + go.tag + "]")
+				.Append(depth == 0 ? " at " + go.transform.position : "")
 				.Append(": ").Append(string.Join(", ", go.components.Where(c => !(c is Transform)).Select(c => c.GetType().Name + (c is Behaviour && !((Behaviour)c).enabled ? " (off)" : "") + (c is Rigidbody && ((Rigidbody)c).isKinematic ? " (kinematic)" : "")))).Append('\n');
 			foreach (Transform child in go.transform.children) Describe(child.gameObject, depth + 1, sb);
 		}

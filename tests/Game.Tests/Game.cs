@@ -59,7 +59,7 @@ static class Game
 		StandIn.Frame();
 	}
 
-	public static bool Shows(string text) { return StandIn.Controls.Any(c => c.Text == text); }
+	public static bool Shows(string text) { return StandIn.Controls.Any(c => c.Text == text && !c.Faded); }
 	public static void Type(int field, string text) { Assert.True(StandIn.Type(StandIn.Field(field), text)); }
 	public static void Click(string button) { Assert.True(StandIn.Click(button), "no button " + button); }
 	public static void ClickObject(string name) { Assert.True(StandIn.ClickObject(name), "can't click " + name); }

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps whether the player has finished the level; TriggerActivate sets it at the teleport.
+/// </summary>
+public class aa : MonoBehaviour
+{
+	public bool finishedGame;
+}
