@@ -17,7 +17,9 @@ public static partial class Scenes
 
 	// The player: controller, weapons (a WeaponScript child of "Weapons" for every name), pickups,
 	// ammo readout, footsteps, the arms' animation with its sync helpers, and slow motion.
-	public static GameObject Player()
+	public static GameObject Player() { return Player(Held); }
+
+	static GameObject Player(string[] held)
 	{
 		GameObject player = new GameObject("Player", typeof(CharacterController), typeof(FPScontroller), typeof(AudioSource), typeof(AudioSource));
 		player.tag = "Player";
@@ -34,7 +36,7 @@ public static partial class Scenes
 		foreach (string name in Launchers) all.Add(Weapon(weapons, name, WeaponScript.gunType.GRENADE_LAUNCHER));
 		foreach (string name in Shotguns) all.Add(Weapon(weapons, name, WeaponScript.gunType.SHOTGUN));
 		foreach (string name in Guns) all.Add(Weapon(weapons, name, WeaponScript.gunType.MACHINE_GUN));
-		foreach (string name in Held) manager.allWeapons.Add(all.Find(w => w.weaponName == name));
+		foreach (string name in held) manager.allWeapons.Add(all.Find(w => w.weaponName == name));
 
 		WeaponPickUp pickUp = player.AddComponent<WeaponPickUp>();
 		pickUp.playerWeapons.AddRange(all);

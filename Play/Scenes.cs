@@ -28,6 +28,7 @@ public static partial class Scenes
 		StandIn.RegisterScene("CreateUser", () => Menu<CreateUser>("CreateUser"));
 		StandIn.RegisterScene("PhotonHelpers", PhotonHelpers);
 		StandIn.RegisterScene("Level", Level);
+		RegisterRoom();
 		StandIn.RegisterPrefab("Player", Player);
 		StandIn.RegisterPrefab("Explosion", () => new GameObject("Explosion", typeof(CFX_AutoDestructShuriken)));
 		StandIn.RegisterPrefab("Box", () =>

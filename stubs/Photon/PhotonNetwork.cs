@@ -41,11 +41,10 @@ public static class PhotonNetwork
 	static readonly List<KeyValuePair<int, Action>> operations = new List<KeyValuePair<int, Action>>();
 	static readonly List<KeyValuePair<string, object[]>> callbacks = new List<KeyValuePair<string, object[]>>();
 
-	// ---- the server ----
+	// ---- the server: its clock runs with the world's, from a start of its own ----
 	static readonly List<Room> rooms = new List<Room>();
-	static readonly Stopwatch serverClock = Stopwatch.StartNew();
 	static readonly int serverEpoch = new System.Random().Next(1000000, 100000000);
-	static int ServerMillis { get { return serverEpoch + (int)serverClock.ElapsedMilliseconds; } }
+	static int ServerMillis { get { return serverEpoch + (int)(StandIn.Clock * 1000); } }
 
 	static PhotonNetwork()
 	{
@@ -70,6 +69,8 @@ public static class PhotonNetwork
 	// ---- the frame: operations due now are answered, then the callbacks go out if the queue runs ----
 	static void Tick()
 	{
+		// Every message from the server carries its time, so the client's estimate follows it.
+		if (connected) networkingPeer.offset = ServerMillis - Environment.TickCount;
 		foreach (KeyValuePair<int, Action> op in operations.ToArray())
 			if (op.Key <= Time.frameCount) { operations.Remove(op); op.Value(); }
 		while (isMessageQueueRunning && callbacks.Count > 0)

@@ -71,6 +71,36 @@ namespace UnityEngine
 	public static class RenderSettings
 	{
 		public static bool fog;
+		public static float fogDensity;
+		public static Color fogColor;
+		public static Material skybox;
+		internal static void Reset() { fog = false; fogDensity = 0.01f; fogColor = new Color(0.5f, 0.5f, 0.5f); skybox = null; }
+	}
+
+	// A text on the screen; the stand-in keeps it.
+	public sealed class GUIText : Behaviour
+	{
+		public string text = "";
+	}
+
+	// A bundle downloaded as a blank placeholder: its main asset is an empty object named after the file.
+	public sealed class AssetBundle : Object
+	{
+		public Object mainAsset { get; private set; }
+		internal AssetBundle(string url)
+		{
+			string file = url.Substring(url.LastIndexOf('/') + 1);
+			int dot = file.LastIndexOf('.');
+			Engine.BeginBuild(true);
+			try { mainAsset = new GameObject(dot > 0 ? file.Substring(0, dot) : file); } finally { Engine.EndBuild(true); }
+		}
+		public void Unload(bool unloadAllLoadedObjects) { }
+	}
+
+	public static class Caching
+	{
+		public static bool ready { get { return true; } }
+		public static bool CleanCache() { return true; }
 	}
 
 	// A particle system without particles: it is alive for its duration (Unity's default, 5 s) after it starts playing.

@@ -465,11 +465,19 @@ namespace UnityEngine
 					else if (ft.IsArray) f.SetValue(obj, Array.CreateInstance(ft.GetElementType(), 0));
 					else if (depth < 7 && !ft.IsAbstract)
 					{
-						object v = Activator.CreateInstance(ft, true);
+						object v = New(ft);
 						if (!(v is IList)) FillSerialized(v, depth + 1);
 						f.SetValue(obj, v);
 					}
 				}
+		}
+
+		// Unity's loader makes a serialized class with its field initializers, or bare when it has no
+		// constructor without parameters.
+		static object New(Type t)
+		{
+			return t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+				? Activator.CreateInstance(t, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
 		}
 
 		// Copies what Unity would serialize: public and [SerializeField] fields of the game's scripts,
@@ -518,7 +526,7 @@ namespace UnityEngine
 			Type t = value.GetType();
 			if (t.IsClass && t != typeof(string) && depth < 8)
 			{
-				object n = Activator.CreateInstance(t, true);
+				object n = New(t);
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public))
 					if (!f.IsInitOnly && Serializable(f.FieldType)) f.SetValue(n, Remap(f.GetValue(value), map, depth + 1));
 				return n;

@@ -48,6 +48,7 @@ namespace UnityEngine
 
 	public sealed class GUISkin : ScriptableObject
 	{
+		public GUIStyle box = new GUIStyle { name = "box" };
 		readonly Dictionary<string, GUIStyle> styles = new Dictionary<string, GUIStyle>();
 		public GUIStyle GetStyle(string styleName)
 		{
@@ -142,6 +143,10 @@ namespace UnityEngine
 			return inputPass && c.Enabled && clickText == c.Text && clickOrdinal == n;
 		}
 
+		// A control put far outside the screen (a trick for a field nobody should see) is neither
+		// recorded nor reachable.
+		static bool Away(Rect position) { return position.x >= Screen.width || position.y >= Screen.height; }
+
 		internal static string Field(string text, int maxLength)
 		{
 			GuiControl c = Record("TextField", text);
@@ -156,7 +161,7 @@ namespace UnityEngine
 		// ---- controls ----
 		public static void Label(Rect position, string text) { Record("Label", text); }
 		public static void Label(Rect position, string text, GUIStyle style) { Record("Label", text); }
-		// A picture alone is drawn, not recorded.
+		// A picture drawn on its own is recorded by its name; one in a box or label is only decoration.
 		public static void Label(Rect position, Texture image) { }
 		public static void Label(Rect position, Texture image, GUIStyle style) { }
 		public static void Box(Rect position, string text) { Record("Box", text); }
@@ -164,12 +169,12 @@ namespace UnityEngine
 		public static void Box(Rect position, Texture image, GUIStyle style) { }
 		public static bool Button(Rect position, string text) { return Pressed(text); }
 		public static bool Button(Rect position, string text, GUIStyle style) { return Pressed(text); }
-		public static string TextField(Rect position, string text) { return Field(text, -1); }
-		public static string TextField(Rect position, string text, int maxLength) { return Field(text, maxLength); }
-		public static void DrawTexture(Rect position, Texture image) { }
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { }
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { }
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { }
+		public static string TextField(Rect position, string text) { return TextField(position, text, -1); }
+		public static string TextField(Rect position, string text, int maxLength) { return Away(position) ? text : Field(text, maxLength); }
+		public static void DrawTexture(Rect position, Texture image) { if (image) Record("Texture", image.name); }
+		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { DrawTexture(position, image); }
+		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { DrawTexture(position, image); }
+		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { DrawTexture(position, image); }
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
 		{
 			windows.Add(new PendingWindow { id = id, func = func, title = text, enabled = enabled });

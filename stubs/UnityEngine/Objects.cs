@@ -75,6 +75,11 @@ namespace UnityEngine
 		public bool activeSelf { get { return activeFlag; } }
 		public bool activeInHierarchy { get { return activeFlag && (t.parent == null || t.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value) { Engine.SetActive(this, value); }
+		public void SetActiveRecursively(bool state)
+		{
+			SetActive(state);
+			foreach (Transform child in t.children) child.gameObject.SetActiveRecursively(state);
+		}
 		public bool CompareTag(string tag) { return this.tag == tag; }
 
 		internal void Attach(Component c) { c.go = this; components.Add(c); }
@@ -265,6 +270,7 @@ namespace UnityEngine
 			}
 		}
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
+		internal bool IsChildOf(Transform parent) { return this == parent || (parentT != null && parentT.IsChildOf(parent)); }
 		public int childCount { get { return children.Count; } }
 		public int GetChildCount() { return children.Count; }
 		public Transform GetChild(int index) { return children[index]; }

@@ -114,7 +114,8 @@ namespace UnityEngine
 		internal override Vector3 Center { get { return center; } }
 		internal override Vector3 Size { get { return new Vector3(radius * 2, height, radius * 2); } }
 
-		// Moves along y, then x, then z; a solid box in the way stops that part of the motion.
+		// Moves along y, then x, then z; a solid box in the way stops that part of the motion. The boxes
+		// of its own body (its object and the objects under it) are not in the way.
 		public void Move(Vector3 motion)
 		{
 			isGrounded = false;
@@ -127,7 +128,7 @@ namespace UnityEngine
 				transform.position += step;
 				foreach (Collider c in Physics.Solids())
 				{
-					if (c.gameObject == gameObject || !Overlaps(c)) continue;
+					if (c.transform.IsChildOf(transform) || !Overlaps(c)) continue;
 					Vector3 mine0, mine1, b0, b1;
 					Bounds(out mine0, out mine1); c.Bounds(out b0, out b1);
 					float back = d > 0 ? Get(mine1, a) - Get(b0, a) : Get(mine0, a) - Get(b1, a);

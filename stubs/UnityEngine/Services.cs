@@ -12,11 +12,13 @@ namespace UnityEngine
 		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount { get; internal set; }
 		internal static float fixedTime;
+		internal static double clock;
 
-		internal static void Reset() { time = deltaTime = fixedTime = 0; timeScale = 1; fixedDeltaTime = 0.02f; frameCount = 0; }
+		internal static void Reset() { time = deltaTime = fixedTime = 0; timeScale = 1; fixedDeltaTime = 0.02f; frameCount = 0; clock = 0; }
 		internal static void Advance()
 		{
 			frameCount++;
+			clock += StandIn.FrameTime;
 			deltaTime = StandIn.FrameTime * timeScale;
 			time += deltaTime;
 		}
@@ -106,11 +108,39 @@ namespace UnityEngine
 		public static void DeleteAll() { values.Clear(); }
 	}
 
+	public struct Resolution
+	{
+		public int width, height;
+	}
+
+	// A window of 1024x768 on a display that offers these resolutions.
 	public static class Screen
 	{
-		public static int width { get { return 1024; } }
-		public static int height { get { return 768; } }
+		static readonly int[,] modes = { { 800, 600 }, { 1024, 768 }, { 1280, 720 }, { 1280, 1024 }, { 1920, 1080 } };
+		public static int width { get; private set; }
+		public static int height { get; private set; }
 		public static bool lockCursor;
+		public static bool fullScreen;
+		internal static void Reset() { width = 1024; height = 768; fullScreen = false; lockCursor = false; }
+		static Screen() { Reset(); }
+		public static Resolution[] resolutions
+		{
+			get
+			{
+				Resolution[] r = new Resolution[modes.GetLength(0)];
+				for (int i = 0; i < r.Length; i++) r[i] = new Resolution { width = modes[i, 0], height = modes[i, 1] };
+				return r;
+			}
+		}
+		public static void SetResolution(int width, int height, bool fullscreen)
+		{
+			Screen.width = width; Screen.height = height; fullScreen = fullscreen;
+		}
+	}
+
+	public static class QualitySettings
+	{
+		public static string[] names { get { return new[] { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" }; } }
 	}
 
 	public enum ThreadPriority { Low = 0, BelowNormal = 1, Normal = 2, High = 4 }

@@ -35,7 +35,8 @@ namespace UnityEngine
 			GUI.Reset();
 			Random.Reset();
 			Physics.Reset();
-			RenderSettings.fog = false;
+			RenderSettings.Reset();
+			Screen.Reset();
 			Log.Clear();
 			OpenedUrls.Clear();
 			Application.loadedLevelName = null;
@@ -64,6 +65,8 @@ namespace UnityEngine
 			Frame();
 		}
 		public static string Scene { get { return Application.loadedLevelName; } }
+		/// <summary>Seconds of the world's clock since the start: frames run, whatever the time scale.</summary>
+		public static double Clock { get { return Time.clock; } }
 
 		// ---- frames ----
 		public static void Frame() { Engine.Frame(); }

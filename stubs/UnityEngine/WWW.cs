@@ -54,7 +54,12 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>The bundle is fetched anew each time: the stand-in keeps no cache.</summary>
+		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
+
 		public string url { get; private set; }
+		public float progress { get { return task.IsCompleted ? 1 : 0; } }
+		public AssetBundle assetBundle { get { return error == null ? new AssetBundle(url) : null; } }
 		// A request is waited for when the game asks, so that a run goes the same way each time.
 		public bool isDone { get { task.Wait(); return true; } }
 		public string error { get { task.Wait(); return err; } }

@@ -52,7 +52,7 @@ public class AccountScenesTests
 	public void Clan_takes_five_characters_saves_through_login_and_keeps_the_clan()
 	{
 		Game.Start("Clan");
-		Game.Type(2, "WOLVES");
+		Game.Type(0, "WOLVES");
 		Assert.True(Game.Shows("WOLVE"));
 
 		Game.Click("Save");

@@ -43,7 +43,7 @@ public class WebAccountTests
 		Game.Serve();
 		Game.Post("register.php", "user", "fay", "password", "pw", "email", "f@example.com");
 		StandIn.LoadScene("Clan");
-		Game.Type(2, "OWLS");
+		Game.Type(0, "OWLS");
 		Game.Click("Save");
 		StandIn.Frame();
 		Assert.True(Game.Shows("Clan Saved"));
