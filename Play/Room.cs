@@ -134,7 +134,8 @@ public static partial class Scenes
 		}
 
 		GameObject model = Child(player, "Model", Vector3.zero);
-		foreach (string weapon in AllWeapons) Child(model, weapon + "Model", Vector3.zero);
+		foreach (string weapon in AllWeapons)
+			if (zombie || (weapon != "Punch" && weapon != "Power")) Child(model, weapon + "Model", Vector3.zero);
 		foreach (WeaponScript weapon in player.GetComponent<WeaponPickUp>().playerWeapons)
 		{
 			if (weapon.weaponName == "Punch" || weapon.weaponName == "Power") continue;

@@ -52,7 +52,8 @@ public class WebServer
 		{
 			HttpListenerContext context;
 			try { context = listener.GetContext(); } catch (Exception) { return; }
-			ThreadPool.QueueUserWorkItem(_ => Answer(context));
+			// A caller that went away, or a stop, before the answer was written ends only that request.
+			ThreadPool.QueueUserWorkItem(_ => { try { Answer(context); } catch (Exception) { } });
 		}
 	}
 

@@ -64,6 +64,13 @@ static class Game
 	public static void Click(string button) { Assert.True(StandIn.Click(button), "no button " + button); }
 	public static void ClickObject(string name) { Assert.True(StandIn.ClickObject(name), "can't click " + name); }
 	public static bool Disabled(string button) { return StandIn.Controls.Any(c => c.Kind == "Button" && c.Text == button && !c.Enabled); }
+	// Runs frames until the condition holds, for at most this many seconds; says whether it held.
+	public static bool Until(System.Func<bool> condition, float seconds)
+	{
+		for (float t = 0; t < seconds && !condition(); t += StandIn.FrameTime) StandIn.Frame();
+		return condition();
+	}
+
 	public static bool Logged(string start) { return StandIn.Log.Any(l => l.StartsWith(start)); }
 	// A load of this scene was asked for: it loaded, or the engine said it isn't in the build.
 	public static bool Asked(string scene) { return Logged("[scene] " + scene) || Logged("[error] Level '" + scene + "'"); }

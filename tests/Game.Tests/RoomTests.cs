@@ -25,11 +25,13 @@ static class Match
 		StandIn.Wait(0.1f);
 	}
 
-	// A room made with a round of its own length, and its map loaded, as MainMenu would load it.
+	// A room made with a round of its own length, and its map loaded, as MainMenu would load it
+	// (the map's download takes 3.5 s of it).
 	public static void Open(string mode, int roundDuration, params string[] prefs)
 	{
-		Game.Fresh(new[] { "backupServer", "No" }.Concat(prefs).ToArray());
+		Game.Fresh(new[] { "backupServer", "No", "Player1 Name", "Guest500" }.Concat(prefs).ToArray());
 		Game.Serve();
+		PhotonNetwork.playerName = PlayerPrefs.GetString("Player1 Name");
 		PhotonNetwork.ConnectUsingSettings("v5.7");
 		StandIn.Frames(2);
 		ExitGames.Client.Photon.Hashtable props = new ExitGames.Client.Photon.Hashtable { { "MapName", "Byku" }, { "RoundDuration", roundDuration }, { "GameMode", mode } };
@@ -200,11 +202,10 @@ public class RoomTests
 		Match.Join("TEAM RED");
 		PlayerPrefs.SetString("kills", "3");
 		PhotonNetwork.room.SetCustomProperties(new ExitGames.Client.Photon.Hashtable { { "Team1Score", 2 } });
-		StandIn.Wait(4);
-		Assert.True(Game.Shows("TEAM RED WON... RESTARTING"));
+		Assert.True(Game.Until(() => Game.Shows("TEAM RED WON... RESTARTING"), 4));
 		Assert.Null(Match.Player);
 		Assert.Equal("3", Game.Post("displayUser.php", "user", "cid"));
-		while (Game.Shows("TEAM RED WON... RESTARTING")) StandIn.Frame();
+		Assert.True(Game.Until(() => !Game.Shows("TEAM RED WON... RESTARTING"), 6));
 		Assert.Equal(0, PhotonNetwork.room.customProperties["Team1Score"]);
 		Assert.NotNull(Match.Player);
 	}
