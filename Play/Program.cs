@@ -31,10 +31,14 @@ static class Program
 	{
 		StandIn.Output = Print;
 		Scenes.Register();
-		StandIn.LoadScene(args.Length > 0 ? args[0] : "SelectRegion");
+		string first = args.Length > 0 ? args[0] : "SelectRegion";
+		// "prefs KEY VALUE" lines before any other command are prefs kept from an earlier run: the first
+		// scene starts after them.
+		bool started = false;
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
+			if (!started && !line.Trim().StartsWith("prefs ")) { started = true; StandIn.LoadScene(first); }
 			line = line.Trim();
 			if (line.Length == 0 || line.StartsWith("#")) continue;
 			Collapse();
@@ -54,6 +58,7 @@ static class Program
 				Console.WriteLine(Help);
 			}
 		}
+		if (!started) StandIn.LoadScene(first);
 		return 0;
 	}
 

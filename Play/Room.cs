@@ -18,6 +18,15 @@ public static partial class Scenes
 	static void RegisterRoom()
 	{
 		foreach (string map in Maps) { string m = map; StandIn.RegisterScene(m, () => Map(m)); }
+		StandIn.RegisterScene("LoadGame", () =>
+		{
+			GameObject download = new GameObject("Download");
+			AssetBundleSample2 loader = download.AddComponent<AssetBundleSample2>();
+			Dress(loader);
+			loader.guitext = Child(download, "Percent", Vector3.zero, typeof(GUIText)).GetComponent<GUIText>();
+			loader.guitext2 = Child(download, "Status", Vector3.zero, typeof(GUIText)).GetComponent<GUIText>();
+			loader.loadUrl = "Game.unity3d";
+		});
 		for (int i = 1; i <= 6; i++)
 		{
 			StandIn.RegisterPrefab("NetworkPlayer" + i, () => NetworkPlayer(false));
