@@ -6,7 +6,7 @@ using UnityEngine;
 
 static class Program
 {
-	const string Help = "commands: show | click TEXT | type N TEXT | key K | hold K | release K | wheel N | wait SECONDS | frames N | prefs [KEY VALUE] | objects | quit";
+	const string Help = "commands: show | click TEXT | type N TEXT | key K | hold K | release K | wheel N | wait SECONDS | frames N | prefs [KEY=VALUE] | objects | quit";
 
 	static string lastLine;
 	static int repeats;
@@ -32,7 +32,7 @@ static class Program
 		StandIn.Output = Print;
 		Scenes.Register();
 		string first = args.Length > 0 ? args[0] : "SelectRegion";
-		// "prefs KEY VALUE" lines before any other command are prefs kept from an earlier run: the first
+		// "prefs KEY=VALUE" lines before any other command are prefs kept from an earlier run: the first
 		// scene starts after them.
 		bool started = false;
 		string line;
@@ -85,9 +85,9 @@ static class Program
 			case "frames": StandIn.Frames(int.Parse(arg)); break;
 			case "prefs":
 				{
-					// "prefs KEY VALUE" saves a string, as the game's prefs from an earlier run would hold it.
-					int space = arg.IndexOf(' ');
-					if (space > 0) PlayerPrefs.SetString(arg.Substring(0, space), arg.Substring(space + 1));
+					// "prefs KEY=VALUE" saves a string, as the game's prefs from an earlier run would hold it.
+					int eq = arg.IndexOf('=');
+					if (eq > 0) PlayerPrefs.SetString(arg.Substring(0, eq).Trim(), arg.Substring(eq + 1).Trim());
 					else Console.Write(StandIn.Prefs());
 					break;
 				}
