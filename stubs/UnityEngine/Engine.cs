@@ -245,11 +245,6 @@ namespace UnityEngine
 			return l;
 		}
 
-		internal static void Broadcast(string name, object value, bool hasValue)
-		{
-			foreach (MonoBehaviour mb in Scripts()) if (!mb.destroyed && Has(mb, name)) Message(mb, name, value, hasValue);
-		}
-
 		// ---- coroutines and Invoke ----
 		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator body, string method)
 		{
@@ -391,12 +386,10 @@ namespace UnityEngine
 				if (!go.destroyed && go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
 			doomed.RemoveAll(d => !d.Key);
 			Application.loadedLevelName = name;
-			Application.loadedLevel = new List<string>(scenes.Keys).IndexOf(name);
 			StandIn.Print("[scene] " + name);
 			BeginBuild(false);
 			try { scenes[name](); } finally { EndBuild(false); }
 			op.isDone = true;
-			Broadcast("OnLevelWasLoaded", Application.loadedLevel, true);
 		}
 
 		// ---- prefabs and Instantiate ----

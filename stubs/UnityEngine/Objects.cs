@@ -34,6 +34,14 @@ namespace UnityEngine
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
 			if (go) go.transform.root.gameObject.keepOnLoad = true;
 		}
+		// An array of the type asked for, so that a caller may cast it to AudioSource[] and the like, as in Unity.
+		internal static Array Typed<T>(Type type, List<T> items)
+		{
+			Array arr = Array.CreateInstance(type, items.Count);
+			((System.Collections.ICollection)items).CopyTo(arr, 0);
+			return arr;
+		}
+
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			List<Object> found = new List<Object>();
@@ -43,9 +51,7 @@ namespace UnityEngine
 				foreach (Component c in go.components.ToArray())
 					if (type.IsInstanceOfType(c)) found.Add(c);
 			}
-			Object[] arr = (Object[])Array.CreateInstance(type, found.Count);
-			found.CopyTo(arr);
-			return arr;
+			return (Object[])Typed(type, found);
 		}
 	}
 
@@ -112,18 +118,14 @@ namespace UnityEngine
 		{
 			List<Component> l = new List<Component>();
 			foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) l.Add(c);
-			Component[] arr = (Component[])Array.CreateInstance(type, l.Count);
-			l.CopyTo(arr);
-			return arr;
+			return (Component[])Typed(type, l);
 		}
 		public T[] GetComponents<T>() where T : Component { return (T[])GetComponents(typeof(T)); }
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
 		{
 			List<Component> l = new List<Component>();
 			Collect(this, type, includeInactive, l);
-			Component[] arr = (Component[])Array.CreateInstance(type, l.Count);
-			l.CopyTo(arr);
-			return arr;
+			return (Component[])Typed(type, l);
 		}
 		static void Collect(GameObject go, Type type, bool includeInactive, List<Component> l)
 		{

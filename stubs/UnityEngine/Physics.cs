@@ -119,6 +119,7 @@ namespace UnityEngine
 		public void Move(Vector3 motion)
 		{
 			isGrounded = false;
+			List<Collider> solids = Physics.Solids();
 			for (int axis = 0; axis < 3; axis++)
 			{
 				int a = axis == 0 ? 1 : axis == 1 ? 0 : 2;
@@ -126,7 +127,7 @@ namespace UnityEngine
 				if (d == 0) continue;
 				Vector3 step = a == 0 ? new Vector3(d, 0, 0) : a == 1 ? new Vector3(0, d, 0) : new Vector3(0, 0, d);
 				transform.position += step;
-				foreach (Collider c in Physics.Solids())
+				foreach (Collider c in solids)
 				{
 					if (c.transform.IsChildOf(transform) || !Overlaps(c)) continue;
 					Vector3 mine0, mine1, b0, b1;
@@ -188,6 +189,7 @@ namespace UnityEngine
 		internal static void Step()
 		{
 			float dt = Time.fixedDeltaTime;
+			List<Collider> solids = Solids();
 			foreach (Rigidbody rb in Object.FindObjectsOfType(typeof(Rigidbody)))
 			{
 				if (rb.isKinematic) continue;
@@ -196,7 +198,7 @@ namespace UnityEngine
 				rb.transform.position += rb.velocity * dt;
 				Collider mine = rb.collider;
 				if (mine == null || !mine.enabled || mine.isTrigger) continue;
-				foreach (Collider other in Solids())
+				foreach (Collider other in solids)
 				{
 					KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(mine, other);
 					if (other.gameObject == rb.gameObject || !mine.Overlaps(other)) { touching.Remove(pair); continue; }

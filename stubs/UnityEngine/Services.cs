@@ -153,7 +153,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string loadedLevelName { get; internal set; }
-		public static int loadedLevel { get; internal set; }
 		public static ThreadPriority backgroundLoadingPriority = ThreadPriority.BelowNormal;
 		// The stand-in is a standalone player, not the web player: it has no page address.
 		public static bool isWebPlayer { get { return false; } }
