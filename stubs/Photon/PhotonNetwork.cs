@@ -70,18 +70,17 @@ public static class PhotonNetwork
 	static void Tick()
 	{
 		// Every message from the server carries its time, so the client's estimate follows it.
-		if (connected) networkingPeer.offset = ServerMillis - Environment.TickCount;
+		if (connected) FetchServerTimestamp();
 		foreach (KeyValuePair<int, Action> op in operations.ToArray())
 			if (op.Key <= Time.frameCount) { operations.Remove(op); op.Value(); }
 		while (isMessageQueueRunning && callbacks.Count > 0)
 		{
 			KeyValuePair<string, object[]> cb = callbacks[0];
 			callbacks.RemoveAt(0);
-			List<GameObject> done = new List<GameObject>();
+			HashSet<GameObject> done = new HashSet<GameObject>();
 			foreach (UnityEngine.MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.MonoBehaviour)))
 			{
-				if (done.Contains(mb.gameObject)) continue;
-				done.Add(mb.gameObject);
+				if (!done.Add(mb.gameObject)) continue;
 				if (cb.Value.Length == 0) mb.gameObject.SendMessage(cb.Key, SendMessageOptions.DontRequireReceiver);
 				else mb.gameObject.SendMessage(cb.Key, cb.Value[0], SendMessageOptions.DontRequireReceiver);
 			}
