@@ -28,6 +28,7 @@ public static partial class Scenes
 		StandIn.RegisterScene("CreateUser", () => Menu<CreateUser>("CreateUser"));
 		StandIn.RegisterScene("PhotonHelpers", PhotonHelpers);
 		StandIn.RegisterScene("Level", Level);
+		StandIn.RegisterScene("Effects", EffectsDemo);
 		RegisterRoom();
 		StandIn.RegisterPrefab("Player", Player);
 		StandIn.RegisterPrefab("Explosion", () => new GameObject("Explosion", typeof(CFX_AutoDestructShuriken)));
@@ -64,8 +65,34 @@ public static partial class Scenes
 		crate.transform.position = new Vector3(6, 0.5f, 4);
 		crate.GetComponent<PhotonView>().viewID = 2;
 
+		new GameObject("Button", typeof(BoxCollider), typeof(MouseButton)).transform.position = new Vector3(0, 1, -8);
+		new GameObject("Kept", typeof(TestDontDestroyOnLoad));
+
 		Sign("LobbySign", new Vector3(-4, 1, -4), OnClickLoadSomething.ResourceTypeOption.Scene, "MainMenu");
 		Sign("WebSign", new Vector3(4, 1, -4), OnClickLoadSomething.ResourceTypeOption.Web, "http://game-site.example/play-game");
+	}
+
+	// The particle effects' demo: the camera turns around the middle, where each effect plays once and goes away
+	// (or out) when its particles have died; the sparks fly off and fall, and their holder goes when they are gone.
+	static void EffectsDemo()
+	{
+		GameObject center = new GameObject("Center");
+		GameObject cam = new GameObject("Main Camera", typeof(Camera), typeof(CFX_Demo_RotateCamera));
+		cam.tag = "MainCamera";
+		cam.transform.position = new Vector3(0, 10, -15);
+		cam.transform.rotation = Quaternion.Euler(30, 0, 0);
+		cam.GetComponent<CFX_Demo_RotateCamera>().rotationCenter = center.transform;
+		BoxCollider ground = new GameObject("Ground", typeof(DisableCollision)).AddComponent<BoxCollider>();
+		ground.transform.position = new Vector3(0, -0.5f, 0);
+		ground.size = new Vector3(20, 1, 20);
+
+		new GameObject("Explosion", typeof(CFX_Demo_RandomDir), typeof(CFX_ShurikenThreadFix), typeof(CFX_AutoDestructShuriken));
+		GameObject vortex = new GameObject("Vortex", typeof(CFX_AutoRotate));
+		vortex.GetComponent<CFX_AutoRotate>().rotation = new Vector3(0, 90, 0);
+		vortex.AddComponent<CFX_AutoDestructShuriken>().OnlyDeactivate = true;
+		GameObject sparks = new GameObject("Sparks", typeof(CFX_AutodestructWhenNoChildren));
+		for (int i = 0; i < 3; i++)
+			Child(sparks, "Spark", Vector3.up, typeof(CFX_Demo_RandomDirectionTranslate), typeof(CFX_AutoDestructShuriken)).GetComponent<CFX_Demo_RandomDirectionTranslate>().gravity = true;
 	}
 
 	static void Sign(string name, Vector3 at, OnClickLoadSomething.ResourceTypeOption type, string resource)

@@ -48,7 +48,7 @@ namespace UnityEngine
 			objects.Clear(); scenes.Clear(); prefabBuilders.Clear(); prefabs.Clear(); held.Clear();
 			building = buildingAsset = 0;
 			routines.Clear(); invokes.Clear(); doomed.Clear();
-			pendingLevel = null; pendingOp = null; inFrame = false;
+			pendingLevel = null; pendingOp = null; inFrame = false; mouseDownOn = null;
 		}
 
 		// ---- objects ----
@@ -335,6 +335,7 @@ namespace UnityEngine
 					Physics.Step();
 				}
 				Time.time = frameTime; Time.deltaTime = frameDelta;
+				SendMouseEvents();
 				foreach (MonoBehaviour mb in Scripts())
 					if (!mb.started && !mb.destroyed && mb.enabled) { mb.started = true; Message(mb, "Start", null, false); }
 				foreach (MonoBehaviour mb in Scripts()) if (mb.started && !mb.destroyed && mb.enabled) Message(mb, "Update", null, false);
@@ -353,6 +354,21 @@ namespace UnityEngine
 				Input.EndFrame();
 			}
 			finally { inFrame = false; }
+		}
+
+		// OnMouseDown goes to the collider under the mouse (through the main camera) when the left button goes down,
+		// OnMouseUp to that same object when it comes up.
+		static GameObject mouseDownOn;
+		static void SendMouseEvents()
+		{
+			RaycastHit hit;
+			if (Input.GetMouseButtonDown(0) && Camera.main != null && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit))
+			{
+				mouseDownOn = hit.collider.gameObject;
+				mouseDownOn.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+			}
+			if (Input.GetKeyUp(KeyCode.Mouse0) && mouseDownOn != null) mouseDownOn.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+			if (!Input.GetMouseButton(0)) mouseDownOn = null;
 		}
 
 		static void EndOfFrame()

@@ -94,7 +94,7 @@ namespace UnityEngine
 			return true;
 		}
 		/// <summary>Points the mouse through the main camera at the middle of the named object's collider and clicks
-		/// (the left button is down for one frame, which runs). False when no camera sees it.</summary>
+		/// (the left button goes down in one frame and up in the next, which both run). False when no camera sees it.</summary>
 		public static bool ClickObject(string name)
 		{
 			GameObject go = GameObject.Find(name);
@@ -104,6 +104,7 @@ namespace UnityEngine
 			if (p.z <= 0) return false;
 			Input.mousePosition = new Vector3(p.x, p.y, 0);
 			Key(KeyCode.Mouse0);
+			Frame();
 			return true;
 		}
 
@@ -147,7 +148,8 @@ namespace UnityEngine
 		static void Describe(GameObject go, int depth, StringBuilder sb)
 		{
 			sb.Append(' ', depth * 2).Append(go.name).Append(go.activeSelf ? "" : " (inactive)").Append(go.tag == "Untagged" ? "" : " [" + go.tag + "]")
-				.Append(depth == 0 ? " at " + go.transform.position : "")
+				.Append(depth == 0 || go.transform.localPosition != Vector3.zero ? " at " + go.transform.position : "")
+				.Append(Math.Abs(go.transform.rotation.w) < 0.99999f ? " turned " + go.transform.eulerAngles : "")
 				.Append(": ").Append(string.Join(", ", go.components.Where(c => !(c is Transform)).Select(c => c.GetType().Name + (c is Behaviour && !((Behaviour)c).enabled ? " (off)" : "") + (c is Rigidbody && ((Rigidbody)c).isKinematic ? " (kinematic)" : "")))).Append('\n');
 			foreach (Transform child in go.transform.children) Describe(child.gameObject, depth + 1, sb);
 		}

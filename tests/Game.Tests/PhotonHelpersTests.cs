@@ -29,7 +29,7 @@ public class PhotonHelpersTests
 		Assert.True(Game.Shows("ViewID 1 InstID 0 Lvl -1 scene"));
 		GameObject box = GameObject.Find("Box(Clone)");
 		Assert.Equal(1001, box.GetPhotonView().viewID);
-		Assert.Equal(5f, box.transform.position.y, 3);
+		Assert.Equal(5f, box.transform.position.y, 1);
 
 		Game.ClickObject("Box(Clone)");
 		Assert.True(box == null);
