@@ -143,7 +143,8 @@ public static class PhotonNetwork
 		ping = (int)rtt.ElapsedMilliseconds;
 	}
 
-	public static double time { get { return (uint)networkingPeer.ServerTimeInMilliSeconds / 1000.0; } }
+	// A connected client hears the server's clock every frame, and that clock runs with the frames, not the machine's.
+	public static double time { get { return (uint)(connected ? ServerMillis : networkingPeer.ServerTimeInMilliSeconds) / 1000.0; } }
 	public static int GetPing() { return ping; }
 
 	// ---- players ----

@@ -197,13 +197,14 @@ public class RoomTests
 	[Fact]
 	public void At_the_end_of_the_round_the_winner_is_named_the_kills_are_saved_and_the_round_restarts()
 	{
-		Match.Open("TDM", 5, "Player1 Name", "cid");
+		Match.Open("TDM", 6, "Player1 Name", "cid");
 		Game.Post("register.php", "user", "cid", "password", "pw", "email", "c@example.com");
 		Match.Join("TEAM RED");
 		PlayerPrefs.SetString("kills", "3");
 		PhotonNetwork.room.SetCustomProperties(new ExitGames.Client.Photon.Hashtable { { "Team1Score", 2 } });
 		Assert.True(Game.Until(() => Game.Shows("TEAM RED WON... RESTARTING"), 4));
 		Assert.Null(Match.Player);
+		Assert.True(Game.Until(() => Game.Logged("3 Saved"), 1));
 		Assert.Equal("3", Game.Post("displayUser.php", "user", "cid"));
 		Assert.True(Game.Until(() => !Game.Shows("TEAM RED WON... RESTARTING"), 6));
 		Assert.Equal(0, PhotonNetwork.room.customProperties["Team1Score"]);
