@@ -367,8 +367,11 @@ namespace UnityEngine
 				mouseDownOn = hit.collider.gameObject;
 				mouseDownOn.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
 			}
-			if (Input.GetKeyUp(KeyCode.Mouse0) && mouseDownOn != null) mouseDownOn.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
-			if (!Input.GetMouseButton(0)) mouseDownOn = null;
+			if (Input.GetKeyUp(KeyCode.Mouse0) && mouseDownOn != null)
+			{
+				mouseDownOn.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+				mouseDownOn = null;
+			}
 		}
 
 		static void EndOfFrame()
