@@ -54,7 +54,8 @@ public static partial class Scenes
 	}
 
 	// A map: the room's menu on the "Network" object with both teams' spawn points, the cameras with
-	// their effects, the map bundle's download, the sky's brightness and a smoke cloud fading away.
+	// their effects, the bomb of the BOMB mode, the map bundle's download, the sky's brightness and a
+	// smoke cloud fading away.
 	static void Map(string name)
 	{
 		Box("Floor", new Vector3(0, -0.5f, 0), new Vector3(100, 1, 100), false);
@@ -65,6 +66,7 @@ public static partial class Scenes
 		Effects(new GameObject("Camera2", typeof(Camera))).tag = "Camera2";
 		Effects(new GameObject("SpectCamera", typeof(Camera))).tag = "SpectCamera";
 		new GameObject("EnableHelper").tag = "EnableHelper";
+		new GameObject("Bomb", typeof(BombTrigger)).tag = "BombGameMode";
 
 		GameObject network = new GameObject("Network", typeof(AudioSource), typeof(PhotonView), typeof(WhoKilledWho), typeof(MultiplayerChat));
 		network.tag = "Network";

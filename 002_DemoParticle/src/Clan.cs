@@ -43,14 +43,14 @@ public class Clan : MonoBehaviour
 			
 			PlayerPrefs.SetString("Player1 Clan", playerClan);
 		}
-		if(playerTest && playerName == string.Empty)
+		if(playerTest && PlayerPrefs.GetString("Player1 Name") == string.Empty)
 		{
 			PlayerPrefs.SetString("Player1 Name", "Guest");
 		}
 		if(playerTest)
 		{
 			playerTest = false;
-			if(playerName == string.Empty)
+			if(PlayerPrefs.GetString("Player1 Name") == string.Empty)
 			{
 				PlayerPrefs.SetString("Player1 Name", "Guest");
 			}
@@ -111,7 +111,7 @@ public class Clan : MonoBehaviour
 				form.AddField("userx", name1);
 				form.AddField("password", pass1);
 				form.AddField("clanx", clan1);
-				WWW w2 = new WWW("http://game-server.example/addClan.php",form);
+				WWW w2 = new WWW("https://game-server.example/addClan.php",form);
 				StartCoroutine(addClanFunc(w2));
 				StartCoroutine(buttonPress());
 			}
@@ -200,7 +200,7 @@ public class Clan : MonoBehaviour
 			WWWForm form = new WWWForm();
 			form.AddField("user", name1);
 			form.AddField("password", pass1);
-			WWW w = new WWW("http://game-server.example/login5.php",form);
+			WWW w = new WWW("https://game-server.example/login5.php",form);
 			StartCoroutine(login(w));
 			
 		}

@@ -535,7 +535,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				WWWForm form = new WWWForm(); 
 				form.AddField("user", newPlayerName);
 				form.AddField("password", newPlayerPass);
-				WWW w = new WWW("http://game-server.example/game_php/login5.php",form);
+				WWW w = new WWW("https://game-server.example/game_php/login5.php",form);
 				StartCoroutine(login22(w)); 
 				
 				WWWForm form99 = new WWWForm(); 
@@ -546,7 +546,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				WWWForm form4 = new WWWForm(); 
 				form4.AddField("user", newPlayerName);
 				form4.AddField("password", newPlayerPass);
-				WWW w6 = new WWW("http://game-server.example/game_php/isModerator.php",form4);
+				WWW w6 = new WWW("https://game-server.example/game_php/isModerator.php",form4);
 				StartCoroutine(displayIsModerator(w6));
 			}
 		}
@@ -1333,7 +1333,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 						WWWForm form = new WWWForm();  
 						form.AddField("user", name1);
 						form.AddField("password", pass1);
-						WWW w = new WWW("http://game-server.example/login5.php",form);
+						WWW w = new WWW("https://game-server.example/login5.php",form);
 						StartCoroutine(login22(w)); 
 					}
 				} 
@@ -1394,7 +1394,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 						WWWForm form = new WWWForm();  
 						form.AddField("user", name1);
 						form.AddField("password", pass1);
-						WWW w = new WWW("http://game-server.example/register.php",form);
+						WWW w = new WWW("https://game-server.example/register.php",form);
 						StartCoroutine(registerFunc(w)); 
 					}
 				}
@@ -1454,7 +1454,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				WWWForm form = new WWWForm();
 				form.AddField("user", name1);
 				form.AddField("password", pass1);
-				WWW w = new WWW("http://game-server.example/login5.php", form);
+				WWW w = new WWW("https://game-server.example/login5.php", form);
 				StartCoroutine(clanLogin(w)); 
 				
 			}
@@ -1779,13 +1779,13 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				WWWForm form = new WWWForm(); 
 				form.AddField("user", newPlayerName);
 				form.AddField("password", newPlayerPass);
-				WWW w = new WWW("http://game-server.example/game_php/login5.php",form);
+				WWW w = new WWW("https://game-server.example/game_php/login5.php",form);
 				StartCoroutine(login22(w)); 
 				
 				WWWForm form4 = new WWWForm(); 
 				form4.AddField("user", newPlayerName);
 				form4.AddField("password", newPlayerPass);
-				WWW w6 = new WWW("http://game-server.example/game_php/isModerator.php",form4);
+				WWW w6 = new WWW("https://game-server.example/game_php/isModerator.php",form4);
 				StartCoroutine(displayIsModerator(w6));
 			}
 		}
@@ -1870,7 +1870,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				form.AddField("user", newPlayerName);
 				form.AddField("password", newPlayerPass);
 				form.AddField("email", newPlayerEmail);
-				WWW w = new WWW("http://game-server.example/game_php/register.php",form);
+				WWW w = new WWW("https://game-server.example/game_php/register.php",form);
 				StartCoroutine(registerFunc(w)); 
 			}
 		}
@@ -1937,7 +1937,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			WWWForm form = new WWWForm();  
 			form.AddField("user", newPlayerName);
 			form.AddField("password", newPlayerPass);
-			WWW w = new WWW("http://game-server.example/game_php/login5.php",form);
+			WWW w = new WWW("https://game-server.example/game_php/login5.php",form);
 			StartCoroutine(clanLogin(w)); 
 		}
 		GUI.skin = guiSKin;	
@@ -2001,7 +2001,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			form.AddField("userx", newPlayerName);
 			form.AddField("passx", newPlayerPass);
 			
-			WWW w = new WWW("http://game-server.example/game_php/changePassword.php", form);
+			WWW w = new WWW("https://game-server.example/game_php/changePassword.php", form);
 			StartCoroutine(savePassword(w));
 		}
 		GUI.skin = guiSKin;	
@@ -2982,7 +2982,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 						maxPlayers = 14;
 					}
 				} else if (selectedMap == 5) {
-					if (maxPlayers >= 6) {
+					if (maxPlayers >= 14) {
 						maxPlayers = 14;
 					}
 				}

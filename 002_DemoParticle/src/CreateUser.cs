@@ -16,7 +16,6 @@ public class CreateUser : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		playerName = GUI.TextField(new Rect(110,258,380,22), string.Empty + playerName,18);
 		
 		
 	}
@@ -29,6 +28,7 @@ public class CreateUser : MonoBehaviour {
 	void OnGUI ()
 	{
 		
+		playerName = GUI.TextField(new Rect(110,258,380,22), string.Empty + playerName,18);
 		
 		if (GUILayout.Button ("Add +1 Kill"))
 		{	

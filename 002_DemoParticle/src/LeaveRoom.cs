@@ -11,6 +11,7 @@ public class LeaveRoom : MonoBehaviour {
 	
 	private string kills;
 	private string regionSelect;
+	private bool connecting;
 	
 	public Texture2D backgroundImage;
 	public Texture2D fpsKitLogo;
@@ -118,6 +119,9 @@ public class LeaveRoom : MonoBehaviour {
 			PhotonNetwork.PhotonServerSettings.ServerAddress = "app-asia.exitgamescloud.com";
 		}
 		
+		if(connecting)
+			return;
+		connecting = true;
 		if(serverSelect == "Server 1")
 		{
 			PlayerPrefs.SetString("serverSelect", "Server 1");

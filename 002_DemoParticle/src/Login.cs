@@ -114,7 +114,7 @@ public class Login : MonoBehaviour
 					WWWForm form = new WWWForm();
 					form.AddField("user", name1);
 					form.AddField("password", pass1);
-					WWW w = new WWW("http://game-server.example/login5.php",form);
+					WWW w = new WWW("https://game-server.example/login5.php",form);
 					StartCoroutine(login(w));
 				}
 			}

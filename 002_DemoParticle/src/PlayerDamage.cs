@@ -125,7 +125,7 @@ public class PlayerDamage : Photon.MonoBehaviour
 		}
 		else {
 			 		
-			for (int i = 0; i < remoteObjectsToDisable.Count; i++)
+			for (int i = 0; i < remoteObjectsToEnable.Count; i++)
 			{
 				
 				Destroy(remoteObjectsToEnable[i]);
@@ -150,6 +150,7 @@ public class PlayerDamage : Photon.MonoBehaviour
 		else
 		{
 			camDefaultRotation = Camera.main.transform.localRotation;
+			camRot = camDefaultRotation;
 		
 			for(int i = 0; i < hitBoxes.Count; i ++)
 			{
@@ -311,8 +312,8 @@ string name1;
 		
 		if(currentHp > 0 && photonView.isMine)
 		{
-			StopAllCoroutines();
-			StartCoroutine(	doCameraShake());
+			StopCoroutine("doCameraShake");
+			StartCoroutine("doCameraShake");
 		}
 		
 		fadeValueB = 2;
@@ -321,6 +322,7 @@ string name1;
 
 		if(currentHp < 0)
 		{
+		if(photonView.isMine) {
 		PlayerPrefs.SetString("ColtSSP_In" , "False");
 		PlayerPrefs.SetString("Remington51_In" , "False");
 		PlayerPrefs.SetString("M1911_In" , "False");
@@ -362,6 +364,7 @@ string name1;
 		PlayerPrefs.SetString("M34Grenade_In" , "False");
 		PlayerPrefs.SetString("FragGrenade_In" , "False");
 		PlayerPrefs.SetString("SmokeGrenade_In" , "False");
+		}
 		
 			for(int i = 0; i < transform.childCount; i ++)
 			{
@@ -905,6 +908,7 @@ string name1;
 		[RPC]
 	public void DoSwapTeams()
 	{
+		if(photonView.isMine) {
 		PlayerPrefs.SetString("ColtSSP_In" , "False");
 		PlayerPrefs.SetString("Remington51_In" , "False");
 		PlayerPrefs.SetString("M1911_In" , "False");
@@ -946,6 +950,7 @@ string name1;
 		PlayerPrefs.SetString("M34Grenade_In" , "False");
 		PlayerPrefs.SetString("FragGrenade_In" , "False");
 		PlayerPrefs.SetString("SmokeGrenade_In" , "False");
+		}
 		GameObject deathEffect = Instantiate(ragdoll, transform.position, transform.rotation) as GameObject;
 			
 			if(photonView.isMine)

@@ -39,13 +39,13 @@ public class Register : MonoBehaviour {
 			PlayerPrefs.SetString ("Player1 Pass",playerPass);
 		}
 		
-		if (playerTest && playerName == string.Empty) {
+		if (playerTest && PlayerPrefs.GetString ("Player1 Name") == string.Empty) {
 			PlayerPrefs.SetString ("Player1 Name","Guest");
 		}
 		
 		if (playerTest){
 			playerTest = false;
-			if (playerName == string.Empty) {
+			if (PlayerPrefs.GetString ("Player1 Name") == string.Empty) {
 				PlayerPrefs.SetString ("Player1 Name","Guest");
 			}
 		}
@@ -115,7 +115,7 @@ public class Register : MonoBehaviour {
 							WWWForm form = new WWWForm();
 							form.AddField("user", name1);
 							form.AddField("password", pass1); 
-							WWW w = new WWW("http://game-site.example/register.php" ,form);
+							WWW w = new WWW("https://game-site.example/register.php" ,form);
 							StartCoroutine (registerFunc(w));
 							
 						}

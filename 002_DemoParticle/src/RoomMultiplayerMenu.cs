@@ -363,6 +363,9 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 		roundDuration = (int)PhotonNetwork.room.customProperties["RoundDuration"];
 		// Se cargan los diferentes modos de juego
 		gameMode = (string)PhotonNetwork.room.customProperties["GameMode"];
+		if (gameMode == "BOMB") {
+			bt = GameObject.FindWithTag("BombGameMode").GetComponent<BombTrigger>();
+		}
 		
 		MapName = (string)PhotonNetwork.room.customProperties["MapName"];
 		
@@ -1070,7 +1073,9 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 				WWWForm form = new WWWForm(); //here you create a new form connection
 						form.AddField("userx",PlayerSelected);
 						form.AddField("reasonx",banReason);
-						WWW w2 = new WWW("http://game.example/game_php/playerBan.php", form);
+						form.AddField("moderatorx",playerName);
+						form.AddField("passx",playerPass);
+						WWW w2 = new WWW("https://game.example/game_php/playerBan.php", form);
 						StartCoroutine(banPlayer(w2));
 			}
 			GUI.enabled = true;

@@ -28,7 +28,7 @@ public class WebServer
 
 	/// <param name="version">the game version version2.php gives; null: it answers 404</param>
 	/// <param name="country">what geo.php gives</param>
-	/// <param name="moderators">the names isModerator.php answers "true" for</param>
+	/// <param name="moderators">the names isModerator.php answers "true" for, the only accounts whose ban (with their password) playerBan.php takes</param>
 	public WebServer(int port, string version, string country, IEnumerable<string> moderators)
 	{
 		this.version = version;
@@ -72,6 +72,7 @@ public class WebServer
 			string text;
 			lock (store) text = Endpoint(file, form);
 			if (text == null) { status = 404; text = "Not Found"; }
+			else if (text == Forbidden) status = 403;
 			body = Encoding.UTF8.GetBytes(text);
 			Console.WriteLine(request.HttpMethod + " " + request.Url.AbsolutePath + " " + string.Join(" ", form.AllKeys.Where(k => !k.StartsWith("pass")).Select(k => k + "=" + form[k])) + " -> " + status + " " + text.Replace("\n", "|"));
 		}
@@ -93,6 +94,8 @@ public class WebServer
 		Account a;
 		return name != null && accounts.TryGetValue(name, out a) ? a : null;
 	}
+
+	const string Forbidden = "Forbidden";
 
 	// The answer of one endpoint, or null for 404.
 	string Endpoint(string file, NameValueCollection form)
@@ -139,6 +142,8 @@ public class WebServer
 			case "totalPlayers.php":
 				return accounts.Count.ToString();
 			case "playerBan.php":
+				Account moderator = Find(form["moderatorx"]);
+				if (moderator == null || moderator.Password != (form["passx"] ?? "") || !moderators.Contains(moderator.Name)) return Forbidden;
 				if (userx == null) return "Username does not exist";
 				userx.Banned = form["reasonx"] ?? "";
 				return "";

@@ -102,8 +102,8 @@ namespace UnityEngine
 			recording = pass == Passes - 1;
 			drawn = new List<GuiControl>(); buttonsSeen.Clear(); fieldsSeen = 0; window = null;
 		}
-		static bool inputPass, recording;
-		internal static void BeginScript() { ResetState(); windows.Clear(); }
+		static bool inputPass, recording, inScript;
+		internal static void BeginScript() { ResetState(); windows.Clear(); inScript = true; }
 		// A window's function runs after the OnGUI call that declared it has returned, as in Unity, with
 		// GUI.enabled as it was where the window was declared and its contents in full colour.
 		internal static void EndScript()
@@ -120,6 +120,7 @@ namespace UnityEngine
 				window = null;
 			}
 			windows.Clear();
+			inScript = false;
 		}
 		internal static void EndFrame()
 		{
@@ -127,8 +128,10 @@ namespace UnityEngine
 			clickText = typeText = null; clickOrdinal = typeOrdinal = -1;
 		}
 
+		// A control drawn outside OnGUI throws, as in Unity.
 		static GuiControl Record(string kind, string text)
 		{
+			if (!inScript) throw new ArgumentException("You can only call GUI functions from inside OnGUI.");
 			GuiControl c = new GuiControl { Kind = kind, Text = text ?? "", Enabled = enabled, Window = window, Faded = color.a < 0.05f };
 			if (recording) drawn.Add(c);
 			return c;

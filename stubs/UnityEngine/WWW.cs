@@ -1,5 +1,6 @@
 // Stand-in for the Unity 4 engine's WWW and WWWForm: a real HTTP request with HttpClient. The setting
-// GAME_WEB_HOST (host:port) sends every game URL, whatever host it names, to that address with the same path.
+// GAME_WEB_HOST (host:port) sends every game URL, whatever host and scheme it names, to that address over
+// plain HTTP with the same path.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;

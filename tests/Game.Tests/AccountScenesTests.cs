@@ -20,7 +20,7 @@ public class AccountScenesTests
 		Game.Type(1, "secret");
 		Game.Click("Login");
 		StandIn.Frame();
-		Assert.True(Game.Logged("[www] POST http://game-server.example/login5.php (user, password)"));
+		Assert.True(Game.Logged("[www] POST https://game-server.example/login5.php (user, password)"));
 		Assert.True(Game.Shows("Database Problem, Try later.."));
 
 		Game.Click("Back to Lobby");
@@ -44,20 +44,26 @@ public class AccountScenesTests
 		Game.Type(1, "pw");
 		Game.Click("Register");
 		StandIn.Frame();
-		Assert.True(Game.Logged("[www] POST http://game-site.example/register.php (user, password)"));
+		Assert.True(Game.Logged("[www] POST https://game-site.example/register.php (user, password)"));
 		Assert.True(Game.Shows("Database Problem, Try later.."));
 	}
 
 	[Fact]
-	public void Clan_takes_five_characters_saves_through_login_and_keeps_the_clan()
+	public void Clan_stores_Guest_for_a_player_with_no_name_takes_five_characters_saves_through_login_and_keeps_the_clan()
 	{
 		Game.Start("Clan");
+		StandIn.Frame();
+		Assert.Equal("Guest", PlayerPrefs.GetString("Player1 Name"));
+		Game.Click("Save");
+		Assert.True(Game.Shows("Not Registred"));
+
+		Game.Start("Clan", "Player1 Name", "ann");
 		Game.Type(0, "WOLVES");
 		Assert.True(Game.Shows("WOLVE"));
 
 		Game.Click("Save");
 		StandIn.Frame();
-		Assert.True(Game.Logged("[www] POST http://game-server.example/login5.php (user, password)"));
+		Assert.True(Game.Logged("[www] POST https://game-server.example/login5.php (user, password)"));
 		Assert.True(Game.Shows("Database Problem, Try later.."));
 
 		Game.Click("Back to Lobby");

@@ -34,6 +34,7 @@ static class Game
 		probe.Start();
 		int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
 		probe.Stop();
+		if (server != null) server.Stop();
 		server = new WebServer(port, version, "", moderators);
 		server.Start();
 		System.Environment.SetEnvironmentVariable("GAME_WEB_HOST", "127.0.0.1:" + port);

@@ -40,17 +40,17 @@ public class MainMenuTests
 		Game.Type(0, "Arena");
 		Game.Click("8");
 		Game.Click("DM");
-		Game.Click("Korv World");
+		Game.Click("Anubis");
 		Game.Click("CONTINUE");
 		StandIn.Wait(0.1f);
 		Room room = PhotonNetwork.room;
 		Assert.Equal("Arena", room.name);
 		Assert.Equal(8, room.maxPlayers);
-		Assert.Equal("Korv World", room.customProperties["MapName"]);
+		Assert.Equal("Anubis", room.customProperties["MapName"]);
 		Assert.Equal(480, room.customProperties["RoundDuration"]);
 		Assert.Equal("DM", room.customProperties["GameMode"]);
 		Assert.True(PhotonNetwork.isMasterClient);
-		Assert.True(Game.Asked("Korv World"));
+		Assert.True(Game.Asked("Anubis"));
 	}
 
 	[Fact]

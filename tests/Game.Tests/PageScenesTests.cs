@@ -31,6 +31,8 @@ public class PageScenesTests
 	{
 		Game.Start("CreateUser", "Player1 Name", "carol");
 		Game.Click("Add +1 Kill");
+		Assert.True(Game.Shows("carol"));
+		Assert.False(Game.Logged("[error]"));
 		StandIn.Frame();
 		Assert.True(Game.Logged("[www] POST http://game-server.example/unitytest/register.php (user)"));
 		CreateUser page = (CreateUser)Object.FindObjectsOfType(typeof(CreateUser))[0];

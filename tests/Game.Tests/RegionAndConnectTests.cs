@@ -36,6 +36,7 @@ public class RegionAndConnectTests
 		Assert.True(PhotonNetwork.connected);
 		StandIn.Wait(0.3f);
 		Assert.True(Game.Asked("MainMenu"));
+		Assert.False(Game.Logged("[warning] ConnectUsingSettings() failed"));
 
 		Game.Start("LeaveRoom", "kills", "0");
 		Assert.False(Game.Logged("[www]"));

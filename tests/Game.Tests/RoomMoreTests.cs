@@ -24,19 +24,30 @@ public class RoomModerationTests
 	}
 
 	[Fact]
-	public void A_ban_posts_the_ban_and_its_log_then_kicks()
+	public void A_ban_posts_the_ban_with_the_moderators_account_and_its_log_then_kicks_and_is_refused_to_other_players()
 	{
-		Match.Open("DM", 480, "IsModerator", "true", "Player1 Name", "eve", "Player1 Pass", "pw");
-		Game.Post("register.php", "user", "eve", "password", "pw", "email", "e@example.com");
+		Ban("eve");
+		Assert.True(Game.Logged("[www] POST https://game.example/game_php/playerBan.php (userx, reasonx, moderatorx, passx)"));
+		Assert.True(Game.Logged("[www] POST http://game.example/game_php/addbanlog.php (userx, reasonx, moderatorx)"));
+		Assert.Equal("Cheater/Hacker", Game.Post("displayBanned.php", "user", "eve"));
+		Assert.Equal("true", PlayerPrefs.GetString("Kicked"));
+
+		Ban("ann");
+		Assert.Equal("", Game.Post("displayBanned.php", "user", "ann"));
+		Assert.Equal("", PlayerPrefs.GetString("Kicked"));
+	}
+
+	// A player with the moderator pref bans himself from the panel; the server knows only eve as a moderator.
+	static void Ban(string name)
+	{
+		Match.Open("DM", 480, "IsModerator", "true", "Player1 Name", name, "Player1 Pass", "pw");
+		Game.Serve(null, "eve");
+		Game.Post("register.php", "user", name, "password", "pw", "email", "e@example.com");
 		Match.Join("JOIN GAME");
 		StandIn.Key(KeyCode.Tab);
 		Game.Click("M");
 		Game.Click("BAN NOW");
 		StandIn.Frames(2);
-		Assert.True(Game.Logged("[www] POST http://game.example/game_php/playerBan.php (userx, reasonx)"));
-		Assert.True(Game.Logged("[www] POST http://game.example/game_php/addbanlog.php (userx, reasonx, moderatorx)"));
-		Assert.Equal("Cheater/Hacker", Game.Post("displayBanned.php", "user", "eve"));
-		Assert.Equal("true", PlayerPrefs.GetString("Kicked"));
 	}
 
 	[Fact]
@@ -92,6 +103,7 @@ public class RoomRulesTests
 	[InlineData("SNIPER", 0, 2, "TEAM BLUE WON... RESTARTING")]
 	[InlineData("ZOMBIE", 3, 1, "ZOMBIES WON... RESTARTING")]
 	[InlineData("ZOMBIE", 0, 1, "HUMANS WON... RESTARTING")]
+	[InlineData("BOMB", 0, 0, "SOLDIERS WON... RESTARTING")]
 	public void The_winner_of_a_team_round_is_the_team_with_more_points(string mode, int red, int blue, string text)
 	{
 		Match.Open(mode, 5);

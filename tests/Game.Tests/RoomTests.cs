@@ -92,10 +92,16 @@ public class RoomTests
 	public void Team_modes_offer_the_teams_and_a_player_joins_one_with_his_loadout_changes_team_and_leaves()
 	{
 		Match.Open("TDM", 480, "AK47_Prefs", "True");
+		for (int i = 1; i <= 3; i++)
+		{
+			GameObject prefab = StandIn.Prefab("NetworkPlayer" + i);
+			prefab.GetComponent<PlayerDamage>().remoteObjectsToEnable.Add(prefab.transform.Find("Model").gameObject);
+		}
 		Assert.True(Game.Shows("TEAM RED"));
 		Assert.True(Game.Shows("TEAM BLUE"));
 		Match.Join("TEAM RED");
 		Assert.Equal("Team Red", Match.Mine("TeamName"));
+		Assert.Null(Match.Player.transform.Find("Model"));
 		Vector3 at = Match.Player.transform.position;
 		Assert.Contains(Match.Menu.team_1.spawnPoints.Concat(Match.Menu.team_2.spawnPoints), s => (s.position - at).magnitude < 0.1f);
 		WeaponManager weapons = (WeaponManager)Match.Player.GetComponentInChildren(typeof(WeaponManager));
@@ -140,12 +146,14 @@ public class RoomTests
 	public void Damage_shows_the_blood_and_death_leaves_a_ragdoll_and_dropped_weapons_counts_the_death_and_brings_the_player_back()
 	{
 		Match.Open("TDM", 480, "AK47_Prefs", "True");
-		Match.Join("TEAM RED");
+		Game.Click("TEAM RED");
+		StandIn.Wait(0.4f);
 		PlayerDamage damage = Match.Player.GetComponent<PlayerDamage>();
 		damage.TotalDamage(30);
 		StandIn.Frame();
 		Assert.Equal(70, PlayerPrefs.GetInt("HealthPrefs"));
 		Assert.Contains(StandIn.Controls, c => c.Text == "bloodyScreen" && !c.Faded);
+		StandIn.Wait(1.1f);
 
 		damage.TotalDamage(80);
 		StandIn.Frame();
@@ -163,7 +171,7 @@ public class RoomTests
 	[Fact]
 	public void Killing_another_player_counts_the_kill_and_the_team_score_and_shows_the_notice()
 	{
-		Match.Open("TDM", 480, "Player1 Name", "ann");
+		Match.Open("TDM", 480, "Player1 Name", "ann", "AK47_Prefs", "True");
 		Match.Join("TEAM RED");
 		GameObject prefab = StandIn.Prefab("NetworkPlayer4");
 		prefab.GetComponent<PhotonView>().viewID = 2001;
@@ -178,6 +186,9 @@ public class RoomTests
 		Assert.Equal(1, PhotonNetwork.room.customProperties["Team1Score"]);
 		Assert.True(Game.Shows(PhotonNetwork.player.name + " killed bob"));
 		Assert.True(Game.Shows("1"));
+		Match.Player.GetComponent<PlayerDamage>().TotalDamage(150);
+		StandIn.Frame();
+		Assert.NotNull(GameObject.Find("AK47"));
 	}
 
 	[Fact]

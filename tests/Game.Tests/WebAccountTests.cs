@@ -168,9 +168,10 @@ public class WebAccountTests
 	public void A_banned_account_gets_the_ban_popup_and_is_logged_out()
 	{
 		Game.Fresh("Player1 Name", "lee", "Player1 Pass", "pw");
-		Game.Serve();
+		Game.Serve(null, "mod");
 		Game.Post("register.php", "user", "lee", "password", "pw", "email", "l@example.com");
-		Game.Post("playerBan.php", "userx", "lee", "reasonx", "Cheater/Hacker");
+		Game.Post("register.php", "user", "mod", "password", "mp", "email", "m@example.com");
+		Game.Post("playerBan.php", "userx", "lee", "reasonx", "Cheater/Hacker", "moderatorx", "mod", "passx", "mp");
 		StandIn.LoadScene("MainMenu");
 		StandIn.Wait(0.4f);
 		Assert.True(Game.Shows("ACCOUNT BANNED!"));
