@@ -12,7 +12,7 @@ public static partial class Scenes
 		"P90", "UMP45", "MP5", "MP7", "CPW", "SA80", "PK-Machinegun", "M249", "MG4", "Minimi", "M60", "XM8", "MG36", "SteyrAUG", "Famas", "M16", "QBZ-95", "AK47", "AKS-74U" };
 
 	/// <summary>The weapons in hand when the player starts: one for each of the four slots, and the fists
-	/// after them (a slot search reads the entry after the weapon it stops at).</summary>
+	/// after them.</summary>
 	static readonly string[] Held = { "Knife", "Colt-SSP", "AK47", "M34Grenade", "Punch" };
 
 	// The player: controller, weapons (a WeaponScript child of "Weapons" for every name), pickups,

@@ -243,8 +243,11 @@ public class CharacterAnimation : MonoBehaviour
 			PlayerPrefs.SetString("PunchAnimation", "false");
 		// The helper object is renamed to the selected weapon's name, and all the weapon-name
 		// lists below compare against that name.
-		activeWeapon.name = weapManager.SelectedWeapon.weaponName;
-		PlayerPrefs.SetString("activeWeapon", weapManager.SelectedWeapon.weaponName);
+		if (weapManager && weapManager.SelectedWeapon)
+		{
+			activeWeapon.name = weapManager.SelectedWeapon.weaponName;
+			PlayerPrefs.SetString("activeWeapon", weapManager.SelectedWeapon.weaponName);
+		}
 		
 		if (!isZombie)
 		{
@@ -432,7 +435,7 @@ public class CharacterAnimation : MonoBehaviour
 				animationSyncHelper2.name = "Crouch+PistolSwitch";	
 		//=========================================== WEAPONS =========================================//
 		
-		if (weaponScript.isReload == false)
+		if (weaponScript && weaponScript.isReload == false)
 		{		
 			if (!isZombie)
 			{	

@@ -39,7 +39,7 @@ public class SlowMotionEffect : MonoBehaviour
 				// 100, against 1 / 0.02 = 50 at normal speed.
 				Time.fixedDeltaTime = 0.005f;
 			}
-			else if (!this.slowMotion && (double) Time.deltaTime != 1.0)
+			else if (!this.slowMotion && (double) Time.timeScale != 1.0)
 			{
 				this.audios = UnityEngine.Object.FindObjectsOfType(typeof (AudioSource)) as AudioSource[];
 				for (int index = 0; index < this.audios.Length; ++index)

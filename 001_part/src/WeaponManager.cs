@@ -239,7 +239,7 @@ public class WeaponManager : MonoBehaviour
 		if(SVDDragunov_Prefs == "True") Slot3_Prefs = true;
 		if(AWM_Prefs == "True") Slot3_Prefs = true;
 		if(M90_Prefs == "True") Slot3_Prefs = true;
-		if(M249_Prefs == "True") Slot3_Prefs = true;
+		if(M24_Prefs == "True") Slot3_Prefs = true;
 		// Grenades fill slot 4. The launchers below still count toward slot 3, next to the rifles.
 		if(M84Grenade_Prefs == "True") Slot4_Prefs = true;
 		if(M34Grenade_Prefs == "True") Slot4_Prefs = true;
@@ -457,10 +457,9 @@ public class WeaponManager : MonoBehaviour
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;
 			
-			// Reads index + 1 without a bound check. The list order must put another weapon after
-			// each slot-1 weapon.
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			// Forward one, from the last weapon to the first.
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"Cleaver")
@@ -469,8 +468,8 @@ public class WeaponManager : MonoBehaviour
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;
 			
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"Punch")
@@ -479,8 +478,8 @@ public class WeaponManager : MonoBehaviour
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;
 			
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		// This step runs on every call, including the one that matched above. It starts a second
 		// switch in the same call.
@@ -511,8 +510,8 @@ public class WeaponManager : MonoBehaviour
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;
 			
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"Remington51")
@@ -521,8 +520,8 @@ public class WeaponManager : MonoBehaviour
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;
 			
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"M1911")
@@ -530,8 +529,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"Beretta-M9")
@@ -540,8 +539,8 @@ public class WeaponManager : MonoBehaviour
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;
 			 
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		
@@ -551,8 +550,8 @@ public class WeaponManager : MonoBehaviour
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;
 			 
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"Magnum357")
@@ -561,8 +560,8 @@ public class WeaponManager : MonoBehaviour
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;
 			 
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"Power")
@@ -571,8 +570,8 @@ public class WeaponManager : MonoBehaviour
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;
 
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.index > 0)
@@ -600,8 +599,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"SVD-Dragunov")
@@ -609,8 +608,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"AWM")
@@ -618,8 +617,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"M90")
@@ -627,8 +626,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;   
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"M24")
@@ -636,8 +635,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;      
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"M79")
@@ -645,8 +644,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;   
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"RPG7")
@@ -654,8 +653,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;   
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"Sawed-off")
@@ -663,8 +662,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;   
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"SPAS-12")
@@ -672,8 +671,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;      
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"Benelli-M4")
@@ -681,8 +680,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;   
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"P90")
@@ -690,8 +689,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;      
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"UMP45")
@@ -699,8 +698,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;     
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"MP5")
@@ -708,8 +707,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;      
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"MP7")
@@ -717,8 +716,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;      
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"CPW")
@@ -726,8 +725,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;    
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"SA80")
@@ -735,16 +734,16 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;      
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		if(weapManager.SelectedWeapon.weaponName == ""+"PK-Machinegun")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;     
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"M249")
@@ -752,8 +751,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;      
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"MG4")
@@ -761,8 +760,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;      
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"Minimi")
@@ -770,8 +769,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;     
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"M60")
@@ -779,8 +778,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;      
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"Armsel-Striker")
@@ -788,8 +787,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"Saiga-12")
@@ -797,8 +796,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;     
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"XM8")
@@ -806,8 +805,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;       
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"MG36")
@@ -815,8 +814,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;     
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"SteyrAUG")
@@ -824,8 +823,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;    
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"Famas")
@@ -833,24 +832,24 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;  
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		if(weapManager.SelectedWeapon.weaponName == ""+"M16")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;  
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		if(weapManager.SelectedWeapon.weaponName == ""+"QBZ-95")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;   
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"AK47")
@@ -858,8 +857,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;   
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		
@@ -868,8 +867,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;    
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.index > 0)
@@ -896,8 +895,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;     
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"M34Grenade")
@@ -905,8 +904,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;     
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"Frag-Grenade")
@@ -914,8 +913,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;     
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.SelectedWeapon.weaponName == ""+"Smoke-Grenade")
@@ -923,8 +922,8 @@ public class WeaponManager : MonoBehaviour
 			weaponchanged = true;
 			CancelAllInvoke();
 			DisableMultiSound_Temp = false;      
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[weapManager.index + 1].gameObject));
-			weapManager.index = weapManager.index + 1;
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
 		if(weapManager.index > 0)

@@ -323,6 +323,7 @@ public class WeaponPickUp : MonoBehaviour
 		if (prevHeight != controller.height)
 		{
 			WeaponToPick = null;
+			CancelAllInvoke();
 			prevHeight = controller.height;
 		}
 		
@@ -415,9 +416,9 @@ public class WeaponPickUp : MonoBehaviour
 						if (Slot2_Prefs == "True")
 						{
 							// InvokeRepeating keeps firing until CancelAllInvoke is reached. That
-							// happens only inside a branch of Pistols that matches the selected
-							// weapon's name. Until then the call repeats every 0.05 s, even after
-							// F is released.
+							// happens inside a branch of Pistols that matches the selected
+							// weapon's name, or when the target is dropped. Until then the call
+							// repeats every 0.05 s, even after F is released.
 							InvokeRepeating("PistolChange",0,0.05F);
 						}
 						else if (Slot2_Prefs == "False")
@@ -579,7 +580,7 @@ public class WeaponPickUp : MonoBehaviour
 	/// <summary>
 	/// Two passes. The first pass matches the selected weapon's name. If it is a pistol, the pickup
 	/// replaces that entry in allWeapons at index, the repeat is cancelled, and the selection moves
-	/// forward to index+1. The second pass matches the ground weapon's name and moves the selection
+	/// forward one, wrapping from the last entry to 0. The second pass matches the ground weapon's name and moves the selection
 	/// back one, wrapping from 0 to the last entry. Together these leave the new weapon selected.
 	/// If the selected weapon is not a pistol, only the second pass runs, and the method runs again
 	/// 0.05 s later.
@@ -595,10 +596,9 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				// This needs an entry at index+1, so the replaced slot must not be the last one in
-				// allWeapons.
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				// Forward one, from the last entry to the first.
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "Remington51")
 			{
@@ -606,8 +606,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "M1911")
 			{
@@ -615,8 +615,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "Beretta-M9")
 			{
@@ -624,8 +624,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "DesertEagle")
 			{
@@ -633,8 +633,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "Magnum357")
 			{
@@ -642,8 +642,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			
 			// When index is 0 there is nothing before it, so the selection wraps to the last
@@ -742,8 +742,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "SVD-Dragunov")
 			{
@@ -751,8 +751,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "AWM")
 			{
@@ -760,8 +760,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "M90")
 			{
@@ -769,8 +769,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "M24")
 			{
@@ -778,8 +778,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "M79")
 			{
@@ -787,8 +787,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "RPG7")
 			{
@@ -796,8 +796,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "Sawed-off")
 			{
@@ -805,8 +805,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "SPAS-12")
 			{
@@ -814,8 +814,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "Benelli-M4")
 			{
@@ -823,8 +823,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "P90")
 			{
@@ -832,8 +832,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "UMP45")
 			{
@@ -841,8 +841,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "MP5")
 			{
@@ -850,8 +850,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "MP7")
 			{
@@ -859,8 +859,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "CPW")
 			{
@@ -868,8 +868,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "SA80")
 			{
@@ -877,8 +877,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "PK-Machinegun")
 			{
@@ -886,8 +886,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "M249")
 			{
@@ -895,8 +895,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "MG4")
 			{
@@ -904,8 +904,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "Minimi")
 			{
@@ -913,8 +913,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "M60")
 			{
@@ -922,8 +922,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "Armsel-Striker")
 			{
@@ -931,8 +931,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "Saiga-12")
 			{
@@ -940,8 +940,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "XM8")
 			{
@@ -949,8 +949,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "MG36")
 			{
@@ -958,8 +958,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "SteyrAUG")
 			{
@@ -967,8 +967,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "Famas")
 			{
@@ -976,8 +976,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "M16")
 			{
@@ -985,8 +985,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "QBZ-95")
 			{
@@ -994,8 +994,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "AK47")
 			{
@@ -1003,8 +1003,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "AKS-74U")
 			{
@@ -1012,11 +1012,11 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			
-			// Steps back one from the index+1 set above. With index 0 it wraps to allWeapons.Count
+			// Steps back one from the step forward above. With index 0 it wraps to allWeapons.Count
 			// - 1.
 			if (WeaponToPick.name == "M110-SASS")
 			{	
@@ -1434,8 +1434,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "M34Grenade")
 			{
@@ -1443,8 +1443,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "Frag-Grenade")
 			{
@@ -1452,8 +1452,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			if (weapManager.SelectedWeapon.weaponName == "Smoke-Grenade")
 			{
@@ -1461,8 +1461,8 @@ public class WeaponPickUp : MonoBehaviour
 				weapManager.allWeapons[weapManager.index] = newWeapon;
 				weaponchanged = true;
 				CancelAllInvoke();
-				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1)].gameObject));
-				weapManager.index = weapManager.index + 1;
+				StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject, weapManager.allWeapons[(weapManager.index+1) % weapManager.allWeapons.Count].gameObject));
+				weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 			}
 			
 			if (WeaponToPick.name == "M84Grenade")
@@ -1540,6 +1540,7 @@ public class WeaponPickUp : MonoBehaviour
 		{
 			WeaponToPick = null;
 			weaponchanged = false;
+			CancelAllInvoke();
 		}
 	}
 	

@@ -50,6 +50,8 @@ public class WeaponPickUpTwo : MonoBehaviour
     {
 		// Update does nothing until this coroutine sets ready, 0.15 seconds after Awake.
 		StartCoroutine(DoSomething());
+		controller = (CharacterController)GetComponent(typeof(CharacterController));
+		prevHeight = controller.height;
     }
 
 	public virtual void Update ()
@@ -61,7 +63,6 @@ public class WeaponPickUpTwo : MonoBehaviour
 			weapManager = GameObject.FindWithTag ("WeaponManager").GetComponent<WeaponManager> ();
 
 			controller = (CharacterController)GetComponent(typeof(CharacterController));
-			prevHeight = controller.height;
 			gameMode = PlayerPrefs.GetString("gameMode");
 
 			if (prevHeight != controller.height)

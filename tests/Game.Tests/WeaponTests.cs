@@ -139,8 +139,19 @@ public class WeaponTests
 	[Fact]
 	public void Movement_keys_and_stance_set_the_animator_and_the_sync_helpers_carry_the_state()
 	{
-		Level.Start();
+		Game.Fresh();
+		Application.LoadLevel("Level");
 		Animator animator = Level.Animator;
+		// The arms' frames before the weapon manager's first, which selects a weapon.
+		Level.Manager.enabled = false;
+		StandIn.Hold(KeyCode.W);
+		StandIn.Frames(2);
+		Assert.True(animator.GetBool("Bool_Up"));
+		Assert.False(Game.Logged("[error]"));
+		StandIn.Release(KeyCode.W);
+		Level.Manager.enabled = true;
+		StandIn.Wait(1.2f);
+
 		CharacterAnimation arms = GameObject.Find("Arms").GetComponent<CharacterAnimation>();
 		StandIn.Hold(KeyCode.W);
 		StandIn.Frames(2);
@@ -276,6 +287,9 @@ public class WeaponTests
 		Assert.Equal(0.02f, Time.fixedDeltaTime);
 		Assert.All(Object.FindObjectsOfType(typeof(AudioSource)), a => Assert.Equal(1f, ((AudioSource)a).pitch));
 		Assert.True(Game.Shows("Slow Mo: False"));
+		Level.Manager.audio.pitch = 1.2f;
+		StandIn.Frame();
+		Assert.Equal(1.2f, Level.Manager.audio.pitch);
 	}
 
 	[Fact]
@@ -303,13 +317,49 @@ public class WeaponTests
 public class WeaponRulesTests
 {
 	[Fact]
-	public void A_slot_the_loadout_leaves_empty_does_not_switch()
+	public void A_slot_the_loadout_leaves_empty_does_not_switch_and_each_weapon_of_a_slot_fills_it()
 	{
 		Level.Start("ColtSSP_Prefs", "True");
 		Level.Press(KeyCode.Alpha3);
 		Level.Press(KeyCode.Alpha4);
 		Assert.Equal("Knife", Level.Selected);
 		Assert.Equal("False", PlayerPrefs.GetString("Slot3_Prefs"));
+
+		Level.Start("M24_Prefs", "True");
+		Level.Press(KeyCode.Alpha3);
+		Assert.Equal("AK47", Level.Selected);
+	}
+
+	[Fact]
+	public void F_swaps_the_last_weapon_of_the_list_too_and_a_dropped_target_stops_the_swap()
+	{
+		Level.Start("AK47_Prefs", "True");
+		Level.Manager.allWeapons.RemoveRange(3, 2);
+		Level.Walk(KeyCode.W, 0.72f);
+		Level.Press(KeyCode.F);
+		Assert.Equal("M16", Level.Selected);
+		Assert.Same(Level.Weapon("M16"), Level.Manager.allWeapons[2]);
+
+		Level.Start("M34Grenade_Prefs", "True");
+		Level.Manager.allWeapons.RemoveAt(4);
+		Level.Press(KeyCode.Alpha4);
+		Assert.Equal("M34Grenade", Level.Selected);
+		BoxCollider frag = new GameObject("Frag-Grenade").AddComponent<BoxCollider>();
+		frag.isTrigger = true;
+		frag.tag = "PickUp";
+		frag.transform.position = Level.Player.transform.position;
+		StandIn.Frame();
+		Level.Press(KeyCode.F);
+		Assert.Equal("Frag-Grenade", Level.Selected);
+		Assert.False(Game.Logged("[error]"));
+
+		Level.Start("AK47_Prefs", "True");
+		Level.Walk(KeyCode.W, 0.72f);
+		StandIn.Key(KeyCode.F);
+		Level.Player.GetComponent<CharacterController>().height = 1;
+		StandIn.Wait(0.3f);
+		Assert.False(Game.Logged("[error]"));
+		Assert.Contains(Level.Weapon("AK47"), Level.Manager.allWeapons);
 	}
 
 	[Fact]
