@@ -7,12 +7,12 @@ public class ActiveWeaponZombie : MonoBehaviour {
 	public GameObject Power;
 	
 	/// <summary>
-	/// WeaponToActive is enabled last, so it stays visible if it is Punch or Power.
+	/// The one of Punch and Power that is not WeaponToActive is hidden, and WeaponToActive shown.
 	/// </summary>
 	void Update ()
 	{
-		Punch.SetActive (false);
-		Power.SetActive (false);
+		if (Punch != WeaponToActive) Punch.SetActive (false);
+		if (Power != WeaponToActive) Power.SetActive (false);
 		WeaponToActive.SetActive(true);
 	}
 }

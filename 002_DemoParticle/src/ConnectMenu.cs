@@ -98,6 +98,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 	private string level1;
 	
 	private float referenceTime = 0.0f;
+	private float nextUpdateTime = 0.0f;
 	private int   maxPlayers;
 	private int   selectedMap = 0;
 	public  int   roundDuration = 480;
@@ -552,7 +553,6 @@ public class ConnectMenu : Photon.MonoBehaviour {
 		}
 		
 		float timeBetweenUpdates = 3.0f;
-		float nextUpdateTime     = 0.0f;
 		
 		if (!PhotonNetwork.connected) {
 			if (Time.time - timeBetweenUpdates > nextUpdateTime) {
@@ -3630,7 +3630,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			if(serverSelect == "Server 2") {
 				PlayerPrefs.SetString("serverSelect", "Server 3");
 				StartCoroutine(buttonServers());
-			}
+			} else
 			StartCoroutine(buttonServers());
 		}
 	}

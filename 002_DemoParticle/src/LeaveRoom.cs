@@ -157,7 +157,7 @@ public class LeaveRoom : MonoBehaviour {
 		}
 		else
 		{
-			
+			PlayerPrefs.SetString("kills", kills);
 			StartCoroutine(buttonPress());
 
 		}

@@ -320,7 +320,7 @@ string name1;
 		
 		currentHp -= damage;
 
-		if(currentHp < 0)
+		if(currentHp <= 0)
 		{
 		if(photonView.isMine) {
 		PlayerPrefs.SetString("ColtSSP_In" , "False");

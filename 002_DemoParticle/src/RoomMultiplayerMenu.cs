@@ -3599,8 +3599,8 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
             Debug.Log(kills + " Saved");
             PlayerPrefs.SetString("kills", "0");
         }else{
-            Debug.Log(kills + " Saved");
-            PlayerPrefs.SetString("kills", "0");
+            Debug.Log(kills + " not saved: " + w.error);
+            PlayerPrefs.SetString("kills", kills);
         }
 
     }

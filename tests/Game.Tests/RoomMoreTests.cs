@@ -131,15 +131,15 @@ public class RoomRulesTests
 	}
 
 	[Fact]
-	public void A_hit_that_leaves_no_health_does_not_kill_and_one_more_point_does()
+	public void A_hit_that_leaves_health_does_not_kill_and_one_that_takes_the_last_point_does()
 	{
 		Match.Open("TDM", 480);
 		Match.Join("TEAM RED");
 		PlayerDamage damage = Match.Player.GetComponent<PlayerDamage>();
-		damage.TotalDamage(100);
+		damage.TotalDamage(99);
 		StandIn.Frame();
 		Assert.True(damage);
-		Assert.Equal(0, PlayerPrefs.GetInt("HealthPrefs"));
+		Assert.Equal(1, PlayerPrefs.GetInt("HealthPrefs"));
 		damage.TotalDamage(1);
 		StandIn.Frame();
 		Assert.False(damage);
