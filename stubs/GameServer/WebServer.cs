@@ -70,9 +70,10 @@ public class WebServer
 		if (file.EndsWith(".php"))
 		{
 			string text;
-			lock (store) text = Endpoint(file, form);
+			bool refused;
+			lock (store) text = Endpoint(file, form, out refused);
 			if (text == null) { status = 404; text = "Not Found"; }
-			else if (text == Forbidden) status = 403;
+			else if (refused) status = 403;
 			body = Encoding.UTF8.GetBytes(text);
 			Console.WriteLine(request.HttpMethod + " " + request.Url.AbsolutePath + " " + string.Join(" ", form.AllKeys.Where(k => !k.StartsWith("pass")).Select(k => k + "=" + form[k])) + " -> " + status + " " + text.Replace("\n", "|"));
 		}
@@ -95,11 +96,10 @@ public class WebServer
 		return name != null && accounts.TryGetValue(name, out a) ? a : null;
 	}
 
-	const string Forbidden = "Forbidden";
-
-	// The answer of one endpoint, or null for 404.
-	string Endpoint(string file, NameValueCollection form)
+	// The answer of one endpoint, or null for 404; refused: the caller may not do this (403).
+	string Endpoint(string file, NameValueCollection form, out bool refused)
 	{
+		refused = false;
 		Account user = Find(form["user"]), userx = Find(form["userx"]);
 		switch (file)
 		{
@@ -143,7 +143,7 @@ public class WebServer
 				return accounts.Count.ToString();
 			case "playerBan.php":
 				Account moderator = Find(form["moderatorx"]);
-				if (moderator == null || moderator.Password != (form["passx"] ?? "") || !moderators.Contains(moderator.Name)) return Forbidden;
+				if (moderator == null || moderator.Password != (form["passx"] ?? "") || !moderators.Contains(moderator.Name)) { refused = true; return "Forbidden"; }
 				if (userx == null) return "Username does not exist";
 				userx.Banned = form["reasonx"] ?? "";
 				return "";
