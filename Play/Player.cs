@@ -1,4 +1,4 @@
-// The player of part 001_part as one prefab, and the scene "Level" that tries it alone.
+// The player with the weapon system as one prefab, and the scene "Level" that tries it alone.
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Play's scene "Level": the player of part 001_part alone.
+// Play's scene "Level": the player with the weapon system alone.
 static class Level
 {
 	public static void Start(params string[] prefs)
