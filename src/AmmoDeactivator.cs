@@ -8,14 +8,10 @@ public class AmmoDeactivator : MonoBehaviour
 	public List<GameObject> objectsToDeactivate;
 	private WeaponScript weapScript;
 
-	public AmmoDeactivator()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// A WeaponScript is required on this same object, or Update throws.
-		weapScript = ((Component) this).gameObject.GetComponent<WeaponScript>();
+		weapScript = GetComponent<WeaponScript>();
 	}
 
 	public virtual void Update()

@@ -9,18 +9,13 @@ using UnityEngine;
 public class AmmoDisplay : MonoBehaviour
 {
 	public GUISkin guiStyle;
-	public bool display;
+	public bool display = true;
 	private int bulletsLeft;
 	private int clips;
 	private WeaponScript weaponscript;
 	private WeaponManager weaponManager;
 	private WeaponScript currentWeapon;
 	private float color;
-
-	public AmmoDisplay()
-	{
-		display = true;
-	}
 
 	public virtual void Awake()
 	{
@@ -33,9 +28,9 @@ public class AmmoDisplay : MonoBehaviour
 	{
 		// With nothing selected, weaponscript keeps the last script found and the readout stays on
 		// that weapon.
-		if ((UnityEngine.Object) weaponManager.SelectedWeapon)
-			weaponscript = ((Component) weaponManager.SelectedWeapon).GetComponent<WeaponScript>();
-		if (!(UnityEngine.Object) weaponscript)
+		if (weaponManager.SelectedWeapon)
+			weaponscript = weaponManager.SelectedWeapon.GetComponent<WeaponScript>();
+		if (!weaponscript)
 			return;
 		if (weaponscript.GunType == WeaponScript.gunType.MACHINE_GUN)
 		{
@@ -54,10 +49,10 @@ public class AmmoDisplay : MonoBehaviour
 		// After a switch, color eases toward 0.3. At 60 fps each frame closes a third of the gap,
 		// so going from 0.9 takes about 9 frames to drop below 0.32. Only then does currentWeapon
 		// follow the selection, which lets OnGUI fade the tab back up.
-		if ((UnityEngine.Object) currentWeapon != (UnityEngine.Object) weaponManager.SelectedWeapon)
+		if (currentWeapon != weaponManager.SelectedWeapon)
 		{
 			color = Mathf.Lerp(color, 0.3f, Time.deltaTime * 20f);
-			if (!((double) color < 0.319999992847443))
+			if (!(color < 0.32f))
 				return;
 			currentWeapon = weaponManager.SelectedWeapon;
 		}
@@ -69,11 +64,11 @@ public class AmmoDisplay : MonoBehaviour
 		if (!display)
 			return;
 		GUI.skin = guiStyle;
-		Rect rect = new Rect((float) (Screen.width - 110), (float) (Screen.height - 55), 100f, 45f);
+		Rect rect = new Rect(Screen.width - 110, Screen.height - 55, 100f, 45f);
 		Color guiColor = GUI.color;
 		guiColor.a = 0.8f;
 		GUI.color = guiColor;
-		if ((UnityEngine.Object) weaponscript)
+		if (weaponscript)
 		{
 			if (weaponscript.GunType != WeaponScript.gunType.KNIFE)
 			{
@@ -84,7 +79,7 @@ public class AmmoDisplay : MonoBehaviour
 				if (weaponscript.GunType == WeaponScript.gunType.GRENADE_LAUNCHER)
 					PlayerPrefs.SetString("AmmoPrefs", weaponscript.grenadeLauncher.ammoCount.ToString());
 				else if (clips > 500)
-					PlayerPrefs.SetString("AmmoPrefs", bulletsLeft + string.Empty);
+					PlayerPrefs.SetString("AmmoPrefs", bulletsLeft.ToString());
 				else
 					PlayerPrefs.SetString("AmmoPrefs", bulletsLeft + "/" + clips);
 			}
@@ -137,15 +132,15 @@ public class AmmoDisplay : MonoBehaviour
 		PlayerPrefs.SetString("FragGrenade_In", "False");
 		PlayerPrefs.SetString("SmokeGrenade_In", "False");
 		// Without a weapon manager, every flag stays "False".
-		if (!(UnityEngine.Object) weaponManager)
+		if (!weaponManager)
 			return;
-		GUILayout.BeginArea(new Rect(0.0f, 0.0f, (float) Screen.width, 30f));
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+		GUILayout.BeginArea(new Rect(0.0f, 0.0f, Screen.width, 30f));
+		GUILayout.BeginHorizontal();
 		for (int index = 0; index < weaponManager.allWeapons.Count; ++index)
 		{
 			// Only the selected tab, once currentWeapon has caught up, eases its alpha toward 0.9.
 			// The others sit at 0.6. This shares color with the fade in Update.
-			if ((UnityEngine.Object) weaponManager.allWeapons[index] == (UnityEngine.Object) currentWeapon && (UnityEngine.Object) currentWeapon == (UnityEngine.Object) weaponManager.SelectedWeapon)
+			if (weaponManager.allWeapons[index] == currentWeapon && currentWeapon == weaponManager.SelectedWeapon)
 			{
 				color = Mathf.Lerp(color, 0.9f, Time.deltaTime * 20f);
 				Color tabColor = GUI.color;

@@ -6,14 +6,9 @@ public class SlowMotionEffect : MonoBehaviour
 {
 	public bool slowMotion;
 	public GUISkin guiSkin;
-	public float slowTimeTo;
+	public float slowTimeTo = 0.5f;
 	[HideInInspector]
 	public AudioSource[] audios;
-
-	public SlowMotionEffect()
-	{
-		this.slowTimeTo = 0.5f;
-	}
 
 	public virtual void Start()
 	{
@@ -23,7 +18,7 @@ public class SlowMotionEffect : MonoBehaviour
 	{
 		// Below a time scale of 0.01 the whole update is skipped, so Q does nothing and a
 		// near-zero scale set elsewhere is left untouched.
-		if ((double) Time.timeScale >= 0.00999999977648258)
+		if (Time.timeScale >= 0.01f)
 		{
 			if (Input.GetKeyDown(KeyCode.Q))
 				this.slowMotion = !this.slowMotion;
@@ -39,7 +34,7 @@ public class SlowMotionEffect : MonoBehaviour
 				// 100, against 1 / 0.02 = 50 at normal speed.
 				Time.fixedDeltaTime = 0.005f;
 			}
-			else if (!this.slowMotion && (double) Time.timeScale != 1.0)
+			else if (!this.slowMotion && Time.timeScale != 1f)
 			{
 				this.audios = UnityEngine.Object.FindObjectsOfType(typeof (AudioSource)) as AudioSource[];
 				for (int index = 0; index < this.audios.Length; ++index)
@@ -56,7 +51,7 @@ public class SlowMotionEffect : MonoBehaviour
 		Color guiColor = GUI.color;
 		guiColor.a = 0.8f;
 		GUI.color = guiColor;
-		GUI.Box(new Rect((float) (Screen.width - 205), 60f, 200f, 30f), "Slow Mo: " + this.slowMotion);
+		GUI.Box(new Rect(Screen.width - 205, 60f, 200f, 30f), "Slow Mo: " + this.slowMotion);
 	}
 
 }

@@ -12,23 +12,19 @@ public class TriggerActivate : MonoBehaviour
 	public AudioClip Epic_Guitar_Solo;
 	private bool inside;
 
-	public TriggerActivate()
-	{
-	}
-
 	/// <summary>
 	/// Only a collider tagged "Player" sets the flag, and the flag gates both the F key and the
 	/// prompt.
 	/// </summary>
-	public virtual void OnTriggerEnter(Collider weapon)
+	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component) weapon).gameObject.tag == "Player")
+		if (other.gameObject.tag == "Player")
 			inside = true;
 	}
 
-	public virtual void OnTriggerExit(Collider weapon)
+	public virtual void OnTriggerExit(Collider other)
 	{
-		if (((Component) weapon).gameObject.tag == "Player")
+		if (other.gameObject.tag == "Player")
 			inside = false;
 	}
 
@@ -36,8 +32,8 @@ public class TriggerActivate : MonoBehaviour
 	{
 		if (Input.GetKeyDown(KeyCode.H))
 		{
-			((Component) this).audio.PlayOneShot(Epic_Guitar_Solo);
-			((Component) this).audio.Play();
+			audio.PlayOneShot(Epic_Guitar_Solo);
+			audio.Play();
 		}
 		if (inside && Input.GetKeyDown(KeyCode.F))
 		{
@@ -52,7 +48,7 @@ public class TriggerActivate : MonoBehaviour
 			mm.finishedGame = true;
 			RenderSettings.fog = false;
 			// Destroying the trigger makes the teleport happen only once.
-			UnityEngine.Object.Destroy(((Component) this).gameObject);
+			Destroy(gameObject);
 		}
 	}
 
@@ -68,7 +64,7 @@ public class TriggerActivate : MonoBehaviour
 		string str = "Press ´F´ for MORE GUNS!        ";
 		// The width is estimated at 9 pixels per character. A 20-character string gives a box 180
 		// wide starting 90 left of centre.
-		Rect rect = new Rect((float) (Screen.width / 2 - str.Length * 9 / 2), (float) (Screen.height / 2 - 25), (float) (str.Length * 9), 50f);
+		Rect rect = new Rect(Screen.width / 2 - str.Length * 9 / 2, Screen.height / 2 - 25, str.Length * 9, 50f);
 		GUI.Box(rect, str);
 	}
 
