@@ -202,8 +202,6 @@ public class CharacterAnimation : MonoBehaviour
 	
 	public virtual void Update() 
 	{
-		bool y = true;
-		
 		// PlayerPrefs act as a message channel between scripts. Only the exact string "true"
 		// triggers an action, and a missing key never does.
 		StopAll					= PlayerPrefs.GetString("StopAll");
@@ -237,7 +235,7 @@ public class CharacterAnimation : MonoBehaviour
 			LadderDisable();
 			
 			
-		if (PunchAnimation == y)
+		if (PunchAnimation)
 			PlayerPrefs.SetString("PunchAnimation", "true");
 		else
 			PlayerPrefs.SetString("PunchAnimation", "false");
@@ -253,13 +251,13 @@ public class CharacterAnimation : MonoBehaviour
 		{
 			// The animator's switch and reload bools are mirrored into prefs for other scripts to
 			// read. Zombies skip this.
-			if (animator.GetBool("PistolSwitch") == y)
+			if (animator.GetBool("PistolSwitch"))
 				PlayerPrefs.SetString("PistolSwitch", "true");
 				
-			if (animator.GetBool("RifleSwitch") == y)
+			if (animator.GetBool("RifleSwitch"))
 				PlayerPrefs.SetString("RifleSwitch", "true");
 				
-			if (animator.GetBool("Reload") == y)
+			if (animator.GetBool("Reload"))
 				PlayerPrefs.SetString("Reload", "true");
 				
 			if (!animator.GetBool("PistolSwitch"))
@@ -287,59 +285,59 @@ public class CharacterAnimation : MonoBehaviour
 
 		// These checks run in order and the last match wins. Priority runs Jump, then Ladder,
 		// Extra_Run, Bool_Up, Bool_Down, Bool_Right, Bool_Left.
-		if (animator.GetBool("Bool_Left") == y)
+		if (animator.GetBool("Bool_Left"))
 			animationSyncHelper.name = "Bool_Left";
 			
-		if (animator.GetBool("Bool_Right") == y)
+		if (animator.GetBool("Bool_Right"))
 			animationSyncHelper.name = "Bool_Right";
 			
-		if (animator.GetBool("Bool_Down") == y)
+		if (animator.GetBool("Bool_Down"))
 			animationSyncHelper.name = "Bool_Down";
 			
-		if (animator.GetBool("Bool_Up") == y)
+		if (animator.GetBool("Bool_Up"))
 			animationSyncHelper.name = "Bool_Up";
 			
-		if (animator.GetBool("Extra_Run") == y)
+		if (animator.GetBool("Extra_Run"))
 			animationSyncHelper.name = "Extra_Run";
 		
-		if (animator.GetBool("Ladder") == y)
+		if (animator.GetBool("Ladder"))
 			animationSyncHelper.name = "Ladder";
 		
-		if (animator.GetBool("Jump") == y)
+		if (animator.GetBool("Jump"))
 			animationSyncHelper.name = "Jump";
 
 		// Zombies publish only Knife, Crouch and Crouch_Move on the second helper.
 		if (!isZombie)
 		{	
-			if (animator.GetBool("RifleHand") == y)
+			if (animator.GetBool("RifleHand"))
 				animationSyncHelper2.name = "RifleHand";
 			
-			if (animator.GetBool("PistolHand") == y)
+			if (animator.GetBool("PistolHand"))
 				animationSyncHelper2.name = "PistolHand";
 			
-			if (animator.GetBool("OnlyHand") == y)
+			if (animator.GetBool("OnlyHand"))
 				animationSyncHelper2.name = "OnlyHand";
 				
-			if (animator.GetBool("PistolSwitch") == y)
+			if (animator.GetBool("PistolSwitch"))
 				animationSyncHelper2.name = "PistolSwitch";
 				
-			if (animator.GetBool("RifleSwitch") == y)
+			if (animator.GetBool("RifleSwitch"))
 				animationSyncHelper2.name = "RifleSwitch";
 			
-			if (animator.GetBool("Reload") == y)
+			if (animator.GetBool("Reload"))
 				animationSyncHelper2.name = "Reload";
 				
-			if (animator.GetBool("Grenade") == y)
+			if (animator.GetBool("Grenade"))
 				animationSyncHelper2.name = "Grenade";
 		}
 			
-		if (animator.GetBool("Knife") == y)
+		if (animator.GetBool("Knife"))
 			animationSyncHelper2.name = "Knife";
 			
-		if (animator.GetBool("Crouch") == y)
+		if (animator.GetBool("Crouch"))
 			animationSyncHelper2.name = "Crouch";
 			
-		if (animator.GetBool("Crouch_Move") == y)
+		if (animator.GetBool("Crouch_Move"))
 			animationSyncHelper2.name = "Crouch_Move";
 		//=========================================== NULL =========================================//
 		if (
@@ -386,52 +384,52 @@ public class CharacterAnimation : MonoBehaviour
 
 		//=========================================== NULL =========================================//
 		
-		if (animator.GetBool("Crouch_Move") == y && animator.GetBool("Crouch") == y && animator.GetBool("RifleHand") == y)
+		if (animator.GetBool("Crouch_Move") && animator.GetBool("Crouch") && animator.GetBool("RifleHand"))
 			animationSyncHelper2.name = "Crouch+RifleHand+Crouch_Move";
 		else
-			if (animator.GetBool("Crouch") == y && animator.GetBool("RifleHand") == y)
+			if (animator.GetBool("Crouch") && animator.GetBool("RifleHand"))
 				animationSyncHelper2.name = "Crouch+RifleHand";
 
-		if (animator.GetBool("Crouch_Move") == y && animator.GetBool("Crouch") == y && animator.GetBool("PistolHand") == y)
+		if (animator.GetBool("Crouch_Move") && animator.GetBool("Crouch") && animator.GetBool("PistolHand"))
 			animationSyncHelper2.name = "Crouch+PistolHand+Crouch_Move";
 		else
-			if (animator.GetBool("Crouch") == y && animator.GetBool("PistolHand") == y)
+			if (animator.GetBool("Crouch") && animator.GetBool("PistolHand"))
 				animationSyncHelper2.name = "Crouch+PistolHand";
 				
-		if (animator.GetBool("Crouch_Move") == y && animator.GetBool("Crouch") == y && animator.GetBool("OnlyHand") == y)
+		if (animator.GetBool("Crouch_Move") && animator.GetBool("Crouch") && animator.GetBool("OnlyHand"))
 			animationSyncHelper2.name = "Crouch+OnlyHand+Crouch_Move";
 		else
-			if (animator.GetBool("Crouch") == y && animator.GetBool("OnlyHand") == y)
+			if (animator.GetBool("Crouch") && animator.GetBool("OnlyHand"))
 				animationSyncHelper2.name = "Crouch+OnlyHand";
 				
-		if (animator.GetBool("Crouch_Move") == y && animator.GetBool("Crouch") == y && animator.GetBool("OnlyHand") == y && animator.GetBool("Knife") == y)
+		if (animator.GetBool("Crouch_Move") && animator.GetBool("Crouch") && animator.GetBool("OnlyHand") && animator.GetBool("Knife"))
 			animationSyncHelper2.name = "Crouch+OnlyHand+Knife+Crouch_Move";
 		else
-			if (animator.GetBool("Crouch") == y && animator.GetBool("OnlyHand") == y && animator.GetBool("Knife") == y)
+			if (animator.GetBool("Crouch") && animator.GetBool("OnlyHand") && animator.GetBool("Knife"))
 				animationSyncHelper2.name = "Crouch+OnlyHand+Knife";
 		
-		if (animator.GetBool("Crouch_Move") == y && animator.GetBool("Crouch") == y && animator.GetBool("OnlyHand") == y && animator.GetBool("Grenade") == y)
+		if (animator.GetBool("Crouch_Move") && animator.GetBool("Crouch") && animator.GetBool("OnlyHand") && animator.GetBool("Grenade"))
 			animationSyncHelper2.name = "Crouch+OnlyHand+Grenade+Crouch_Move";
 		else
-			if (animator.GetBool("Crouch") == y && animator.GetBool("OnlyHand") == y && animator.GetBool("Grenade") == y)
+			if (animator.GetBool("Crouch") && animator.GetBool("OnlyHand") && animator.GetBool("Grenade"))
 				animationSyncHelper2.name = "Crouch+OnlyHand+Grenade";
 				
-		if (animator.GetBool("Crouch_Move") == y && animator.GetBool("Crouch") == y && animator.GetBool("Reload") == y)
+		if (animator.GetBool("Crouch_Move") && animator.GetBool("Crouch") && animator.GetBool("Reload"))
 			animationSyncHelper2.name = "Crouch+Crouch_Move+Reload";
 		else
-			if (animator.GetBool("Crouch") == y && animator.GetBool("Reload") == y)
+			if (animator.GetBool("Crouch") && animator.GetBool("Reload"))
 				animationSyncHelper2.name = "Crouch+Reload";
 				
-		if (animator.GetBool("Crouch_Move") == y && animator.GetBool("Crouch") == y && animator.GetBool("RifleSwitch") == y)
+		if (animator.GetBool("Crouch_Move") && animator.GetBool("Crouch") && animator.GetBool("RifleSwitch"))
 			animationSyncHelper2.name = "Crouch+Crouch_Move+RifleSwitch";
 		else
-			if (animator.GetBool("Crouch") == y && animator.GetBool("RifleSwitch") == y)
+			if (animator.GetBool("Crouch") && animator.GetBool("RifleSwitch"))
 				animationSyncHelper2.name = "Crouch+RifleSwitch";
 				
-		if (animator.GetBool("Crouch_Move") == y && animator.GetBool("Crouch") == y && animator.GetBool("PistolSwitch") == y)
+		if (animator.GetBool("Crouch_Move") && animator.GetBool("Crouch") && animator.GetBool("PistolSwitch"))
 			animationSyncHelper2.name = "Crouch+Crouch_Move+PistolSwitch";
 		else
-			if (animator.GetBool("Crouch") == y && animator.GetBool("PistolSwitch") == y)
+			if (animator.GetBool("Crouch") && animator.GetBool("PistolSwitch"))
 				animationSyncHelper2.name = "Crouch+PistolSwitch";	
 		//=========================================== WEAPONS =========================================//
 		
@@ -684,7 +682,7 @@ public class CharacterAnimation : MonoBehaviour
 		else
 		{
 			// Extra ******************************/
-			if (animator.GetBool("Ladder") == y)
+			if (animator.GetBool("Ladder"))
 			{
 				// On a ladder every bool except Ladder is cleared, so only the climb plays.
 				animator.SetBool("Bool_Up", false);

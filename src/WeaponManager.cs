@@ -146,9 +146,6 @@ public class WeaponManager : MonoBehaviour
 	/// </summary>
 	void Update ()
 	{	
-		// Compared against the slot flags below; true is the only value it ever holds.
-		bool ok = true;
-
 		// Any value other than exactly "True", including a missing key read as "", selects the
 		// human branch with four slots.
 		playerZombie = PlayerPrefs.GetString("PlayerIsZombie");
@@ -250,7 +247,7 @@ public class WeaponManager : MonoBehaviour
 		if(M79_Prefs == "True") Slot3_Prefs = true;
 
 		//Loadout Preferences for Game Modes
-		if(gameMode == ""+"ROCKET")
+		if(gameMode == "ROCKET")
 		{
 			Slot1_Prefs = true;     
 			Slot2_Prefs = false;
@@ -258,7 +255,7 @@ public class WeaponManager : MonoBehaviour
 			Slot4_Prefs = true;
 		}
 		
-		if(gameMode == ""+"SNIPER")
+		if(gameMode == "SNIPER")
 		{
 			Slot1_Prefs = true;    
 			Slot2_Prefs = false;
@@ -289,7 +286,7 @@ public class WeaponManager : MonoBehaviour
 			return;
 		
 			//Iterate through weapons when using Scroll Wheel
-			if(PunchAnimation == ""+"true" && Input.GetAxis("Mouse ScrollWheel") < 0)
+			if(PunchAnimation == "true" && Input.GetAxis("Mouse ScrollWheel") < 0)
 			{
 				DisableMultiSound = true;
 				weaponchanged = true;
@@ -309,7 +306,7 @@ public class WeaponManager : MonoBehaviour
 				}
 			}
 			// Scrolling up steps forward one weapon and wraps. With 5 weapons, index 4 goes to 0.
-			if(PunchAnimation == ""+"true" && Input.GetAxis("Mouse ScrollWheel") > 0)
+			if(PunchAnimation == "true" && Input.GetAxis("Mouse ScrollWheel") > 0)
 			{
 				DisableMultiSound = true;
 				weaponchanged = true;
@@ -331,12 +328,12 @@ public class WeaponManager : MonoBehaviour
 			//ZOMBIE WEAPON SWITCHING
 			if(playerZombie == "True")
 			{
-					if (Slot1_Prefs == ok) 
+					if (Slot1_Prefs) 
 					{
 						// Written every unpaused frame so other scripts can read which slots are
 						// open.
 						PlayerPrefs.SetString ("Slot1_Prefs", "True"); 
-						if (PunchAnimation == "" + "true" && Input.GetKeyDown ("1") && canSwitch) 
+						if (PunchAnimation == "true" && Input.GetKeyDown ("1") && canSwitch) 
 						{ 
 							DisableMultiSound = true; 
 							// Starts a repeat every 0.05 s that steps through weapons until the
@@ -348,10 +345,10 @@ public class WeaponManager : MonoBehaviour
 					else PlayerPrefs.SetString ("Slot1_Prefs", "False"); 
 
 					//Switch Weapons Slot 2
-					if (Slot2_Prefs == ok) 
+					if (Slot2_Prefs) 
 					{
 						PlayerPrefs.SetString ("Slot2_Prefs", "True"); 
-						if (PunchAnimation == "" + "true" && Input.GetKeyDown ("2") && canSwitch) 
+						if (PunchAnimation == "true" && Input.GetKeyDown ("2") && canSwitch) 
 						{ 
 							DisableMultiSound = true; 
 							InvokeRepeating ("Pistols", 0, 0.05f); 
@@ -371,10 +368,10 @@ public class WeaponManager : MonoBehaviour
 			{
 				
 				//Switch Weapons Slot 1
-				if(Slot1_Prefs == ok) 
+				if(Slot1_Prefs) 
 				{ 
 					PlayerPrefs.SetString("Slot1_Prefs","True");  
-				if (PunchAnimation == ""+"true" && Input.GetKeyDown("1") && (canSwitch)) 
+				if (PunchAnimation == "true" && Input.GetKeyDown("1") && (canSwitch)) 
 				{
 						DisableMultiSound = true;
 						InvokeRepeating("Knife",0f,0.05f);
@@ -384,10 +381,10 @@ public class WeaponManager : MonoBehaviour
 
 			
 			//Switch Weapons Slot 2
-			if(Slot2_Prefs == ok) 
+			if(Slot2_Prefs) 
 			{ 
 				PlayerPrefs.SetString("Slot2_Prefs","True");  
-			if (PunchAnimation == ""+"true" && Input.GetKeyDown("2") && (canSwitch)) 
+			if (PunchAnimation == "true" && Input.GetKeyDown("2") && (canSwitch)) 
 			{
 					DisableMultiSound = true;
 					InvokeRepeating("Pistols",0f,0.05f);
@@ -397,10 +394,10 @@ public class WeaponManager : MonoBehaviour
 			
 			
 			//Switch Weapons Slot 3
-			if(Slot3_Prefs == ok) 
+			if(Slot3_Prefs) 
 			{ 
 				PlayerPrefs.SetString("Slot3_Prefs","True");
-			if (PunchAnimation == ""+"true" && Input.GetKeyDown("3") && (canSwitch)) 
+			if (PunchAnimation == "true" && Input.GetKeyDown("3") && (canSwitch)) 
 			{
 					DisableMultiSound = true;
 					InvokeRepeating("Riffles",0f,0.05f);
@@ -410,10 +407,10 @@ public class WeaponManager : MonoBehaviour
 			
 			
 			//Switch Weapons Slot 4
-			if(Slot4_Prefs == ok) 
+			if(Slot4_Prefs) 
 			{ 
 				PlayerPrefs.SetString("Slot4_Prefs","True"); 
-			if (PunchAnimation == ""+"true" && Input.GetKeyDown("4") && (canSwitch)) 
+			if (PunchAnimation == "true" && Input.GetKeyDown("4") && (canSwitch)) 
 			{
 			    	DisableMultiSound = true;
 			    	InvokeRepeating("Grenade",0f,0.05f);
@@ -450,7 +447,7 @@ public class WeaponManager : MonoBehaviour
 		//KNIFE
 
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Knife")
+		if(weapManager.SelectedWeapon.weaponName == "Knife")
 		{
 			// Marks the change and re-arms the draw sound for the switch started here.
 			weaponchanged = true;
@@ -462,7 +459,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Cleaver")
+		if(weapManager.SelectedWeapon.weaponName == "Cleaver")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -472,7 +469,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Punch")
+		if(weapManager.SelectedWeapon.weaponName == "Punch")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -504,7 +501,7 @@ public class WeaponManager : MonoBehaviour
 		
 		
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Colt-SSP")
+		if(weapManager.SelectedWeapon.weaponName == "Colt-SSP")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -514,7 +511,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Remington51")
+		if(weapManager.SelectedWeapon.weaponName == "Remington51")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -524,7 +521,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"M1911")
+		if(weapManager.SelectedWeapon.weaponName == "M1911")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -533,18 +530,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Beretta-M9")
-		{
-			weaponchanged = true;
-			CancelAllInvoke();
-			DisableMultiSound_Temp = false;
-			 
-			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
-			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
-		}
-		
-		
-		if(weapManager.SelectedWeapon.weaponName == ""+"DesertEagle")
+		if(weapManager.SelectedWeapon.weaponName == "Beretta-M9")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -554,7 +540,8 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Magnum357")
+		
+		if(weapManager.SelectedWeapon.weaponName == "DesertEagle")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -564,7 +551,17 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Power")
+		if(weapManager.SelectedWeapon.weaponName == "Magnum357")
+		{
+			weaponchanged = true;
+			CancelAllInvoke();
+			DisableMultiSound_Temp = false;
+			 
+			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
+			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
+		}
+		
+		if(weapManager.SelectedWeapon.weaponName == "Power")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -594,7 +591,7 @@ public class WeaponManager : MonoBehaviour
 	{
 		//RIFLES
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"M110-SASS")
+		if(weapManager.SelectedWeapon.weaponName == "M110-SASS")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -603,7 +600,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"SVD-Dragunov")
+		if(weapManager.SelectedWeapon.weaponName == "SVD-Dragunov")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -612,7 +609,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"AWM")
+		if(weapManager.SelectedWeapon.weaponName == "AWM")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -621,7 +618,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"M90")
+		if(weapManager.SelectedWeapon.weaponName == "M90")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -630,7 +627,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"M24")
+		if(weapManager.SelectedWeapon.weaponName == "M24")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -639,7 +636,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"M79")
+		if(weapManager.SelectedWeapon.weaponName == "M79")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -648,7 +645,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"RPG7")
+		if(weapManager.SelectedWeapon.weaponName == "RPG7")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -657,7 +654,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Sawed-off")
+		if(weapManager.SelectedWeapon.weaponName == "Sawed-off")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -666,7 +663,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"SPAS-12")
+		if(weapManager.SelectedWeapon.weaponName == "SPAS-12")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -675,7 +672,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Benelli-M4")
+		if(weapManager.SelectedWeapon.weaponName == "Benelli-M4")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -684,7 +681,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"P90")
+		if(weapManager.SelectedWeapon.weaponName == "P90")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -693,7 +690,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"UMP45")
+		if(weapManager.SelectedWeapon.weaponName == "UMP45")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -702,7 +699,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"MP5")
+		if(weapManager.SelectedWeapon.weaponName == "MP5")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -711,7 +708,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"MP7")
+		if(weapManager.SelectedWeapon.weaponName == "MP7")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -720,7 +717,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"CPW")
+		if(weapManager.SelectedWeapon.weaponName == "CPW")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -729,7 +726,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"SA80")
+		if(weapManager.SelectedWeapon.weaponName == "SA80")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -737,7 +734,7 @@ public class WeaponManager : MonoBehaviour
 			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
-		if(weapManager.SelectedWeapon.weaponName == ""+"PK-Machinegun")
+		if(weapManager.SelectedWeapon.weaponName == "PK-Machinegun")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -746,7 +743,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"M249")
+		if(weapManager.SelectedWeapon.weaponName == "M249")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -755,7 +752,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"MG4")
+		if(weapManager.SelectedWeapon.weaponName == "MG4")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -764,7 +761,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Minimi")
+		if(weapManager.SelectedWeapon.weaponName == "Minimi")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -773,7 +770,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"M60")
+		if(weapManager.SelectedWeapon.weaponName == "M60")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -782,7 +779,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Armsel-Striker")
+		if(weapManager.SelectedWeapon.weaponName == "Armsel-Striker")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -791,7 +788,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Saiga-12")
+		if(weapManager.SelectedWeapon.weaponName == "Saiga-12")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -800,7 +797,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"XM8")
+		if(weapManager.SelectedWeapon.weaponName == "XM8")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -809,7 +806,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"MG36")
+		if(weapManager.SelectedWeapon.weaponName == "MG36")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -818,7 +815,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"SteyrAUG")
+		if(weapManager.SelectedWeapon.weaponName == "SteyrAUG")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -827,7 +824,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Famas")
+		if(weapManager.SelectedWeapon.weaponName == "Famas")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -835,7 +832,7 @@ public class WeaponManager : MonoBehaviour
 			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
-		if(weapManager.SelectedWeapon.weaponName == ""+"M16")
+		if(weapManager.SelectedWeapon.weaponName == "M16")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -843,7 +840,7 @@ public class WeaponManager : MonoBehaviour
 			StartCoroutine(weapManager.SwitchWeapons(weapManager.allWeapons[weapManager.index].gameObject,weapManager.allWeapons[(weapManager.index + 1) % weapManager.allWeapons.Count].gameObject));
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
-		if(weapManager.SelectedWeapon.weaponName == ""+"QBZ-95")
+		if(weapManager.SelectedWeapon.weaponName == "QBZ-95")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -852,7 +849,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"AK47")
+		if(weapManager.SelectedWeapon.weaponName == "AK47")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -862,7 +859,7 @@ public class WeaponManager : MonoBehaviour
 		}
 		
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"AKS-74U")
+		if(weapManager.SelectedWeapon.weaponName == "AKS-74U")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -890,7 +887,7 @@ public class WeaponManager : MonoBehaviour
 	{
 		//GRENADE
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"M84Grenade")
+		if(weapManager.SelectedWeapon.weaponName == "M84Grenade")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -899,7 +896,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"M34Grenade")
+		if(weapManager.SelectedWeapon.weaponName == "M34Grenade")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -908,7 +905,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Frag-Grenade")
+		if(weapManager.SelectedWeapon.weaponName == "Frag-Grenade")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -917,7 +914,7 @@ public class WeaponManager : MonoBehaviour
 			weapManager.index = (weapManager.index + 1) % weapManager.allWeapons.Count;
 		}
 		
-		if(weapManager.SelectedWeapon.weaponName == ""+"Smoke-Grenade")
+		if(weapManager.SelectedWeapon.weaponName == "Smoke-Grenade")
 		{
 			weaponchanged = true;
 			CancelAllInvoke();
@@ -962,13 +959,12 @@ public class WeaponManager : MonoBehaviour
 	/// </summary>
 	public IEnumerator SwitchWeapons (GameObject currentWeapon,GameObject nextWeapon)
 	{
-		bool ok = true;
 		//Set bool to can't switch
 		PlayerPrefs.SetString("StopAll","true");
 		canSwitch = false;
 		
 		//Deselect and deactivate the current weapon
-		if(currentWeapon.activeSelf == ok)
+		if(currentWeapon.activeSelf)
 			currentWeapon.SendMessage("deselectWeapon");
 		currentWeapon.SetActive(false);
 		
@@ -986,7 +982,7 @@ public class WeaponManager : MonoBehaviour
 		if(!DisableMultiSound_Temp)
 		{       
 			// Knife and Cleaver use their own draw clip; every other weapon uses the normal one.
-			if(weapManager.SelectedWeapon.weaponName == ""+"Knife" || weapManager.SelectedWeapon.weaponName == ""+"Cleaver")
+			if(weapManager.SelectedWeapon.weaponName == "Knife" || weapManager.SelectedWeapon.weaponName == "Cleaver")
 			{
 				audio.clip = knifetakeInAudio;
 				audio.Play();
@@ -1002,10 +998,10 @@ public class WeaponManager : MonoBehaviour
 		}
 		
 		//PRIMARY/SECONDARY WEAPON SWITCH
-		if(weapManager.SelectedWeapon.weaponName == ""+"CPW" || weapManager.SelectedWeapon.weaponName == ""+"Sawed-off" || weapManager.SelectedWeapon.weaponName == ""+"P90" || weapManager.SelectedWeapon.weaponName == ""+"MP7" || weapManager.SelectedWeapon.weaponName == ""+"Knife" || weapManager.SelectedWeapon.weaponName == ""+"Cleaver" || weapManager.SelectedWeapon.weaponName == ""+"M84Grenade" || weapManager.SelectedWeapon.weaponName == ""+"M34Grenade" || weapManager.SelectedWeapon.weaponName == ""+"Frag-Grenade" || weapManager.SelectedWeapon.weaponName == ""+"Smoke-Grenade" || weapManager.SelectedWeapon.weaponName == ""+"Magnum357" || weapManager.SelectedWeapon.weaponName == ""+"DesertEagle" || weapManager.SelectedWeapon.weaponName == ""+"Beretta-M9" || weapManager.SelectedWeapon.weaponName == ""+"M1911" || weapManager.SelectedWeapon.weaponName == ""+"Remington51" || weapManager.SelectedWeapon.weaponName == ""+"Colt-SSP")
+		if(weapManager.SelectedWeapon.weaponName == "CPW" || weapManager.SelectedWeapon.weaponName == "Sawed-off" || weapManager.SelectedWeapon.weaponName == "P90" || weapManager.SelectedWeapon.weaponName == "MP7" || weapManager.SelectedWeapon.weaponName == "Knife" || weapManager.SelectedWeapon.weaponName == "Cleaver" || weapManager.SelectedWeapon.weaponName == "M84Grenade" || weapManager.SelectedWeapon.weaponName == "M34Grenade" || weapManager.SelectedWeapon.weaponName == "Frag-Grenade" || weapManager.SelectedWeapon.weaponName == "Smoke-Grenade" || weapManager.SelectedWeapon.weaponName == "Magnum357" || weapManager.SelectedWeapon.weaponName == "DesertEagle" || weapManager.SelectedWeapon.weaponName == "Beretta-M9" || weapManager.SelectedWeapon.weaponName == "M1911" || weapManager.SelectedWeapon.weaponName == "Remington51" || weapManager.SelectedWeapon.weaponName == "Colt-SSP")
 			PlayerPrefs.SetString("PistolSwitch_Prefs","true"); 
 		else
-			if(weapManager.SelectedWeapon.weaponName == ""+"Punch" || weapManager.SelectedWeapon.weaponName == ""+"Power")
+			if(weapManager.SelectedWeapon.weaponName == "Punch" || weapManager.SelectedWeapon.weaponName == "Power")
 		{ }
 		else    
 			PlayerPrefs.SetString("RifleSwitch_Prefs","true");
