@@ -86,7 +86,7 @@ public static partial class Scenes
 		Box("M34Grenade", new Vector3(-5, 1, 0), new Vector3(1, 2, 1), true).tag = "PickUpTwo";
 		Box("MP5", new Vector3(-5, 1, 5), new Vector3(1, 2, 1), true).tag = "PickUpTwo";
 
-		aa game = new GameObject("Game").AddComponent<aa>();
+		GameProgress game = new GameObject("Game").AddComponent<GameProgress>();
 		GameObject moreGuns = new GameObject("MoreGuns");
 		moreGuns.SetActive(false);
 		GameObject zone = Box("TeleportZone", new Vector3(5, 1, 0), new Vector3(1, 2, 1), true);

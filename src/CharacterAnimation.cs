@@ -98,7 +98,7 @@ public class CharacterAnimation : MonoBehaviour
 
 	// ************************************************** //
 	
-	public virtual IEnumerator TriggerAnimatorBool2(string name) 
+	public virtual IEnumerator Punch(string name) 
 	{
 		animator.SetBool("Jump", false);
 		animator.SetBool(name, true);
@@ -544,7 +544,7 @@ public class CharacterAnimation : MonoBehaviour
 			if (!(weaponScript.grenadeLauncher.ammoCount == 0 && activeWeapon.name == "Power"))
 			{
 				PunchAnimation = false;
-				StartCoroutine(TriggerAnimatorBool2("Knife"));
+				StartCoroutine(Punch("Knife"));
 			}
 		}
 		

@@ -8,7 +8,7 @@ public class TriggerActivate : MonoBehaviour
 	public GameObject weaps;
 	public GameObject SoundTest;
 	public Transform teleportPoint;
-	public aa mm;
+	public GameProgress mm;
 	public AudioClip Epic_Guitar_Solo;
 	private bool inside;
 

@@ -137,7 +137,7 @@ public class WeaponManager : MonoBehaviour
 		//Take the first weapon
 		TakeFirstWeapon(allWeapons[index].gameObject);
 		// Sets cancontinue one second after waking.
-		StartCoroutine(MyCoroutine());
+		StartCoroutine(WaitToContinue());
 	}
 
 	/// <summary>
@@ -421,7 +421,7 @@ public class WeaponManager : MonoBehaviour
 
 
 	}
-	IEnumerator MyCoroutine(){
+	IEnumerator WaitToContinue(){
 		yield return new WaitForSeconds(1);
 		cancontinue = true;
 	}

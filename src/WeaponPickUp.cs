@@ -1602,6 +1602,4 @@ public class WeaponPickUp : MonoBehaviour
 		GUILayout.EndArea();
 		
 	}
-	
-	public virtual void Main (){}
 }

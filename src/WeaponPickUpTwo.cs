@@ -3,9 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-using Random = UnityEngine.Random;
-using System.Timers;
-
 [Serializable]
 [AddComponentMenu("FPS system/Weapon System/WeaponPickUp")]
 public class WeaponPickUpTwo : MonoBehaviour
@@ -49,7 +46,7 @@ public class WeaponPickUpTwo : MonoBehaviour
 	public virtual void Awake()
     {
 		// Update does nothing until this coroutine sets ready, 0.15 seconds after Awake.
-		StartCoroutine(DoSomething());
+		StartCoroutine(GetReady());
 		controller = (CharacterController)GetComponent(typeof(CharacterController));
 		prevHeight = controller.height;
     }
@@ -194,7 +191,7 @@ public class WeaponPickUpTwo : MonoBehaviour
 	}
 
 
-	public virtual IEnumerator DoSomething()
+	public virtual IEnumerator GetReady()
 	{
 		yield return new WaitForSeconds(0.15f);
 		ready = true;

@@ -298,7 +298,7 @@ public class WeaponTests
 		Level.Start();
 		Assert.True(RenderSettings.fog);
 		Level.Press(KeyCode.F);
-		Assert.False(GameObject.Find("Game").GetComponent<aa>().finishedGame);
+		Assert.False(GameObject.Find("Game").GetComponent<GameProgress>().finishedGame);
 		Level.Press(KeyCode.H);
 		Assert.True(Game.Logged("[sound] Epic_Guitar_Solo"));
 
@@ -307,7 +307,7 @@ public class WeaponTests
 		Level.Press(KeyCode.F);
 		Assert.Equal(new Vector3(0, 1, 30), Level.Player.transform.position);
 		Assert.True(GameObject.Find("MoreGuns").activeSelf);
-		Assert.True(GameObject.Find("Game").GetComponent<aa>().finishedGame);
+		Assert.True(GameObject.Find("Game").GetComponent<GameProgress>().finishedGame);
 		Assert.False(RenderSettings.fog);
 		Assert.Null(GameObject.Find("TeleportZone"));
 	}

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Keeps whether the player has finished the level; TriggerActivate sets it at the teleport.
 /// </summary>
-public class aa : MonoBehaviour
+public class GameProgress : MonoBehaviour
 {
 	public bool finishedGame;
 }
