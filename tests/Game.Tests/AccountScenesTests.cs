@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The account scenes of 002_DemoParticle (Login, Register, Clan) with no web server reachable.
+// The account scenes (Login, Register, Clan) with no web server reachable.
 public class AccountScenesTests
 {
 	[Fact]

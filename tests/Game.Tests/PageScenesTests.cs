@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The plain page scenes of 002_DemoParticle: Donate, ResourceNotFound and the CreateUser test page.
+// The plain page scenes: Donate, ResourceNotFound and the CreateUser test page.
 public class PageScenesTests
 {
 	[Fact]
