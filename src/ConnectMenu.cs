@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 public class ConnectMenu : Photon.MonoBehaviour {
 	
-	public UnityEngine.Texture btnTexture;
+	public Texture btnTexture;
 	public AudioClip Button;
 	private bool playerTest = false;
 	private bool playerMap  = false;
@@ -643,7 +643,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 1
 			GUILayout.BeginArea(new Rect(10, 35, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), XM1014, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), XM1014);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -670,7 +670,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 2
 			GUILayout.BeginArea(new Rect(170, 35, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), UZI, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), UZI);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -697,7 +697,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 3
 			GUILayout.BeginArea(new Rect(330, 35, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), SPAS12, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), SPAS12);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -724,7 +724,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 4
 			GUILayout.BeginArea(new Rect(10, 135, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), UMP45, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), UMP45);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -751,7 +751,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 5
 			GUILayout.BeginArea(new Rect(170, 135, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), SG552, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), SG552);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -778,7 +778,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 6
 			GUILayout.BeginArea(new Rect(330, 135, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), MRC_P90, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), MRC_P90);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -805,7 +805,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 7
 			GUILayout.BeginArea(new Rect(10, 235, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), M4A1, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), M4A1);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -832,7 +832,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 8
 			GUILayout.BeginArea(new Rect(170, 235, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), SCAR_L_Tactical, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), SCAR_L_Tactical);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -859,7 +859,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 9
 			GUILayout.BeginArea(new Rect(330, 235, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), AK74_CQB, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), AK74_CQB);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -921,7 +921,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 10
 			GUILayout.BeginArea(new Rect(10, 35, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), SAWED_OFF, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), SAWED_OFF);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -948,7 +948,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 11
 			GUILayout.BeginArea(new Rect(170, 35, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), MP5, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), MP5);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -975,7 +975,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 12
 			GUILayout.BeginArea(new Rect(330, 35, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), Cheyenne408, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), Cheyenne408);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -1002,7 +1002,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 13
 			GUILayout.BeginArea(new Rect(10, 135, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), AK74, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), AK74);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -1029,7 +1029,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 14
 			GUILayout.BeginArea(new Rect(170, 135, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), Grenade_Launcher, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), Grenade_Launcher);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -1056,7 +1056,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 15
 			GUILayout.BeginArea(new Rect(330, 135, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), M4A1_Tactical, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), M4A1_Tactical);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -1083,7 +1083,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 16
 			GUILayout.BeginArea(new Rect(10, 235, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), FN_P90, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), FN_P90);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);
@@ -1110,7 +1110,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			//Col 17
 			GUILayout.BeginArea(new Rect(170, 235, Screen.width / 2, 400));
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
-			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), AR15, ScaleMode.StretchToFill, true, 0.0F);
+			GUI.DrawTexture(new Rect(0f, 0f, 133f, 47f), AR15);
 			GUI.color = new Color(1f, 1f, 1f, 0.9f);
 			GUILayout.BeginVertical();
 			GUILayout.Space(50);

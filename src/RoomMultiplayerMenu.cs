@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Object=UnityEngine.Object;
 
 public class RoomMultiplayerMenu : Photon.MonoBehaviour
 {
@@ -345,7 +344,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 		// Muestra la lista de jugadores
 		playerList = true;
 		// Permite habilitar display de uso de armas o equipos y esconderlos en caso de pausa.
-		enableHelper = GameObject.FindWithTag("EnableHelper").gameObject;
+		enableHelper = GameObject.FindWithTag("EnableHelper");
 		// Inicializa los colores de los equipos
 		team_1_Color = Color.red;
 		team_2_Color = Color.blue;
@@ -1327,7 +1326,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 						
 						GUI.skin = PlayerListRed;
 						
-						GUILayout.BeginHorizontal((GUIStyle)"box", GUILayout.Width(295), GUILayout.Height(23));
+						GUILayout.BeginHorizontal("box", GUILayout.Width(295), GUILayout.Height(23));
 						GUILayout.Space(10);
 						
 						if ((string)player.customProperties["Country"] == null) {
@@ -1636,7 +1635,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 						
 						GUI.skin = PlayerListRed;
 						
-						GUILayout.BeginHorizontal((GUIStyle)"box", GUILayout.Width(295), GUILayout.Height(23));
+						GUILayout.BeginHorizontal("box", GUILayout.Width(295), GUILayout.Height(23));
 						GUILayout.Space(10);
 						
 						if ((string)player.customProperties["Country"] == null) {
@@ -1698,7 +1697,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 						
 						GUI.skin = PlayerListBlue;
 						
-						GUILayout.BeginHorizontal((GUIStyle)"box", GUILayout.Width(295), GUILayout.Height(23));
+						GUILayout.BeginHorizontal("box", GUILayout.Width(295), GUILayout.Height(23));
 						GUILayout.Space(10);
 						
 						if ((string)player.customProperties["Country"] == null) {
@@ -2254,7 +2253,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 							GUI.color = Color.white;
 						}
 						
-						GUILayout.BeginHorizontal((GUIStyle)"box");
+						GUILayout.BeginHorizontal("box");
 						
 						GUILayout.Label(player.name, GUILayout.Width(150));
 						GUILayout.Label("Kills: " + ((int)player.customProperties["Kills"]).ToString() + "", GUILayout.Width(115));
@@ -2294,7 +2293,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 							GUI.color = Color.white;
 						}
 						
-						GUILayout.BeginHorizontal((GUIStyle)"box");
+						GUILayout.BeginHorizontal("box");
 						
 						GUILayout.Label(player.name, GUILayout.Width(150));
 						GUILayout.Label("Kills: " + ((int)player.customProperties["Kills"]).ToString() + "", GUILayout.Width(115));
@@ -2337,7 +2336,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 							GUI.color = Color.white;
 						}
 						
-						GUILayout.BeginHorizontal((GUIStyle)"box");
+						GUILayout.BeginHorizontal("box");
 						
 						GUILayout.Label(player.name, GUILayout.Width(150));
 						GUILayout.Label("Kills: " + ((int)player.customProperties["Kills"]).ToString() + "", GUILayout.Width(115));
@@ -2377,7 +2376,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 							GUI.color = Color.white;
 						}
 						
-						GUILayout.BeginHorizontal((GUIStyle)"box");
+						GUILayout.BeginHorizontal("box");
 						
 						GUILayout.Label(player.name, GUILayout.Width(150));
 						GUILayout.Label("Kills: " + ((int)player.customProperties["Kills"]).ToString() + "", GUILayout.Width(115));
@@ -2420,7 +2419,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 							GUI.color = Color.white;
 						}
 						
-						GUILayout.BeginHorizontal((GUIStyle)"box");
+						GUILayout.BeginHorizontal("box");
 						
 						GUILayout.Label(player.name, GUILayout.Width(150));
 						GUILayout.Label("Kills: " + ((int)player.customProperties["Kills"]).ToString() + "", GUILayout.Width(115));
@@ -2460,7 +2459,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 							GUI.color = Color.white;
 						}
 						
-						GUILayout.BeginHorizontal((GUIStyle)"box");
+						GUILayout.BeginHorizontal("box");
 						
 						GUILayout.Label(player.name, GUILayout.Width(150));
 						GUILayout.Label("Kills: " + ((int)player.customProperties["Kills"]).ToString() + "", GUILayout.Width(115));
@@ -2490,7 +2489,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 				{
 					if((string)player.customProperties["TeamName"] != "Spectators")
 					{
-						GUI.backgroundColor = UnityEngine.Color.black;
+						GUI.backgroundColor = Color.black;
 				
 						if(PhotonNetwork.player.name == player.name)
 						{
@@ -2501,7 +2500,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 							GUI.color = Color.white;
 						}
 						
-						GUILayout.BeginHorizontal((GUIStyle)"box");
+						GUILayout.BeginHorizontal("box");
 						GUILayout.Label(player.name, GUILayout.Width(150));
 						
 						if(player.customProperties["Kills"] != null)
@@ -2533,7 +2532,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 			{
 				if((string)player.customProperties["TeamName"] == "Spectators")
 				{
-						GUI.backgroundColor = UnityEngine.Color.black;
+						GUI.backgroundColor = Color.black;
 				
 						if(PhotonNetwork.player.name == player.name)
 						{
@@ -2544,7 +2543,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 							GUI.color = Color.white;
 						}
 						
-						GUILayout.BeginHorizontal((GUIStyle)"box");
+						GUILayout.BeginHorizontal("box");
 						GUILayout.Label(player.name);
 						
 						GUILayout.FlexibleSpace();
@@ -2834,42 +2833,42 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 		
 		if (playerDonator == "true") {
 		randomIndex = Random.Range(0, allSpawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevelDonator.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevelDonator.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 1") {
 		randomIndex = Random.Range(0, allSpawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate(playerPrefab.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate(playerPrefab.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 2") {
 		randomIndex = Random.Range(0, allSpawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevel2.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevel2.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 3") {
 		randomIndex = Random.Range(0, allSpawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevel3.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevel3.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 4") {
 		randomIndex = Random.Range(0, allSpawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevel4.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevel4.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 5") {
 		randomIndex = Random.Range(0, allSpawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevel5.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevel5.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 6") {
 		randomIndex = Random.Range(0, allSpawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevel6.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevel6.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else {
 		randomIndex = Random.Range(0, allSpawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate(playerPrefab.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate(playerPrefab.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		}
 		
@@ -2881,42 +2880,42 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 		
 		if (playerDonator == "true") {
 		randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevelDonator.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevelDonator.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 1") {
 		randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate(playerPrefab.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate(playerPrefab.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 2") {
 		randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevel2.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevel2.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 3") {
 		randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevel3.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevel3.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 4") {
 		randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevel4.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevel4.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 5") {
 		randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevel5.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevel5.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 6") {
 		randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevel6.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevel6.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else {
 		randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate(playerPrefab.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate(playerPrefab.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		}
 		
@@ -2928,42 +2927,42 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 		
 		if (playerDonator == "true") {
 		randomIndex = Random.Range(0, team_2.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevelDonator.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevelDonator.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 1") {
 		randomIndex = Random.Range(0, team_2.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate(playerPrefab.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate(playerPrefab.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 2") {
 		randomIndex = Random.Range(0, team_2.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevel2.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevel2.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 3") {
 		randomIndex = Random.Range(0, team_2.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevel3.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevel3.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 4") {
 		randomIndex = Random.Range(0, team_2.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevel4.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevel4.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 5") {
 		randomIndex = Random.Range(0, team_2.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevel5.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevel5.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else if (playerLevel == "Level 6") {
 		randomIndex = Random.Range(0, team_2.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate (NetworkPlayerLevel6.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate (NetworkPlayerLevel6.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		
 		} else {
 		randomIndex = Random.Range(0, team_2.spawnPoints.Count);
-		Player = (GameObject)PhotonNetwork.Instantiate(playerPrefab.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
+		Player = PhotonNetwork.Instantiate(playerPrefab.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
 		Player.name = PhotonNetwork.player.name;
 		}
 		
@@ -3003,7 +3002,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayerStaff1.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayerStaff1.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				
@@ -3011,27 +3010,27 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayer1.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayer1.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else if (humanskins == 2)
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayer2.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayer2.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else if (humanskins == 3)
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayer3.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayer3.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else {
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayer1.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayer1.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 			}
@@ -3042,48 +3041,48 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkZombie1.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkZombie1.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else if (randomZ == 2)
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkZombie2.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkZombie2.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else if (randomZ == 3)
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkZombie3.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkZombie3.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else if (randomZ == 4)
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkZombie4.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkZombie4.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else if (randomZ == 5)
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkZombie5.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkZombie5.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else if (randomZ == 6)
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkZombie6.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkZombie6.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else {
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_1.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkZombie1.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkZombie1.name, team_1.spawnPoints[randomIndex].position, team_1.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				
@@ -3097,7 +3096,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, allSpawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayerStaff1.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayerStaff1.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				
@@ -3105,48 +3104,48 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, allSpawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayer1.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayer1.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else if (randomZ == 2)
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, allSpawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayer2.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayer2.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else if (randomZ == 3)
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, allSpawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayer3.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayer3.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else if (randomZ == 4)
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, allSpawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayer4.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayer4.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else if (randomZ == 5)
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, allSpawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayer5.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayer5.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else if (randomZ == 6)
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, allSpawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayer6.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayer6.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else {
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, allSpawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayer1.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayer1.name, allSpawnPoints[randomIndex].position, allSpawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 			}
@@ -3165,7 +3164,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_2.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayerStaff1.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayerStaff1.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				
@@ -3173,27 +3172,27 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_2.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayer4.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayer4.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else if (humanskins == 2)
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_2.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayer5.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayer5.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else if (humanskins == 3)
 				{
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_2.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayer6.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayer6.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 				else {
 					// Spawn del jugador al azar
 				int randomIndex = Random.Range(0, team_2.spawnPoints.Count);
-				Player = (GameObject)PhotonNetwork.Instantiate(NetworkPlayer4.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
+				Player = PhotonNetwork.Instantiate(NetworkPlayer4.name, team_2.spawnPoints[randomIndex].position, team_2.spawnPoints[randomIndex].rotation, 0);
 				Player.name = PhotonNetwork.player.name;
 				}
 			
@@ -3347,7 +3346,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 	
 	void OnDisconnectedFromPhoton()
 	{
-		MonoBehaviour.print("Disconnected from Photon");
+		print("Disconnected from Photon");
 		
 		isPaused = false;
 		
