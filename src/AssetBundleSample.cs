@@ -88,9 +88,9 @@ public class AssetBundleSample : Photon.MonoBehaviour
 		GUI.skin = Connecting;
 		
 		
-		GUI.color = new Color(1f, 1f, 1f, 1f);
+		GUI.color = Color.white;
 		Connecting.box.padding.left = 1;
-		GUI.Box(new Rect(Screen.width/2 -99, Screen.height/2  -  -85,200,25),"DOWNLOADING MAP.. "+ time.ToString() + "%");
+		GUI.Box(new Rect(Screen.width/2 -99, Screen.height/2 + 85,200,25),"DOWNLOADING MAP.. "+ time.ToString() + "%");
 		
 		
 		

@@ -55,7 +55,7 @@ public class AssetBundleSample2  : Photon.MonoBehaviour
 		
 		
 		GUI.color = Color.white;
-		GUI.Box(new Rect(Screen.width/2 - 95, Screen.height/2  -  -95,220,25),"Loading Game.." + time.ToString() + "%");
+		GUI.Box(new Rect(Screen.width/2 - 95, Screen.height/2 + 95,220,25),"Loading Game.." + time.ToString() + "%");
 		
 		
 		if(time == 100)

@@ -133,7 +133,7 @@ public class Clan : MonoBehaviour
 	}
 	void OnGUI()
 	{
-		GUI.color = new Color(1,1,1,1);
+		GUI.color = Color.white;
 		GUI.DrawTexture(new Rect((Screen.width/2) -100,10,200,100), fpsKitLogo, ScaleMode.ScaleToFit);
 		
 		GUI.color = Color.white;
@@ -228,6 +228,6 @@ public class Clan : MonoBehaviour
 	{
 		yield return new WaitForSeconds(.15f);
 		Application.backgroundLoadingPriority = ThreadPriority.High;
-		AsyncOperation async = Application.LoadLevelAsync("MainMenu");
+		Application.LoadLevelAsync("MainMenu");
 	}
 }

@@ -589,8 +589,8 @@ public class ConnectMenu : Photon.MonoBehaviour {
 		
 		if (isNormal == "false") {
 			if (OnLobby || OnAccount) {
-				GUI.DrawTexture(new Rect(Screen.width / 2 - 335, Screen.height/2 - -178, 355, 37), DorvaRixTexture);
-				if (GUI.Button(new Rect(Screen.width / 2 - 335, Screen.height/2 - -178, 355, 37), string.Empty, new GUIStyle())) {
+				GUI.DrawTexture(new Rect(Screen.width / 2 - 335, Screen.height/2 + 178, 355, 37), DorvaRixTexture);
+				if (GUI.Button(new Rect(Screen.width / 2 - 335, Screen.height/2 + 178, 355, 37), string.Empty, new GUIStyle())) {
 					Application.OpenURL("http://www.games-portal.example/tactical-rebels.php");
 				}
 			}
@@ -631,7 +631,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 		
 		GUI.skin = Connecting;
 		if (!PhotonNetwork.connected) {
-			GUI.color = new Color(1f, 1f, 1f, 1f);
+			GUI.color = Color.white;
 			GUI.Box(new Rect((Screen.width / 2) - 75f, (Screen.height / 2) - 15f, 150f, 25f), "CONNECTING...");
 		}
 		GUI.skin = guiSKin;
@@ -2907,7 +2907,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			if (selectedMap == i)
 				GUI.color = new Color(0f, 1f, 0f, 0.7f);
 			else
-				GUI.color = new Color(1f, 1f, 1f, 1f);
+				GUI.color = Color.white;
 				
 			if (gameMode == "ZOMBIE" || gameMode == "CLASSIC") {
 				if (!allMaps[i].onlyTDMandDM) {
@@ -3567,49 +3567,49 @@ public class ConnectMenu : Photon.MonoBehaviour {
 	IEnumerator buttonPress() {
 		yield return new WaitForSeconds(0.24f);
 		Application.backgroundLoadingPriority = ThreadPriority.Low;
-		AsyncOperation async = Application.LoadLevelAsync("TopScores");
+		Application.LoadLevelAsync("TopScores");
 	}
 	
 	IEnumerator buttonDonate() {
 		yield return new WaitForSeconds(0.24f);
 		Application.backgroundLoadingPriority = ThreadPriority.Low;
-		AsyncOperation async = Application.LoadLevelAsync("Donate");
+		Application.LoadLevelAsync("Donate");
 	}
 	
 	IEnumerator buttonServers() {
 		yield return new WaitForSeconds(0.24f);
 		Application.backgroundLoadingPriority = ThreadPriority.Low;
-		AsyncOperation async = Application.LoadLevelAsync("LeaveRoom");
+		Application.LoadLevelAsync("LeaveRoom");
 	}
 	
 	IEnumerator buttonRegions() {
 		yield return new WaitForSeconds(0.24f);
 		Application.backgroundLoadingPriority = ThreadPriority.Low;
-		AsyncOperation async = Application.LoadLevelAsync("SelectRegion");
+		Application.LoadLevelAsync("SelectRegion");
 	}
 	
 	IEnumerator buttonServers2() {
 		yield return new WaitForSeconds(0.24f);
 		Application.backgroundLoadingPriority = ThreadPriority.Low;
-		AsyncOperation async = Application.LoadLevelAsync("LeaveRoom");
+		Application.LoadLevelAsync("LeaveRoom");
 	}
 	
 	IEnumerator buttonClan() {
 		yield return new WaitForSeconds(0.24f);
 		Application.backgroundLoadingPriority = ThreadPriority.Low;
-		AsyncOperation async = Application.LoadLevelAsync("Clan");
+		Application.LoadLevelAsync("Clan");
 	}
 	
 	IEnumerator buttonLogin() {
 		yield return new WaitForSeconds(0.24f);
 		Application.backgroundLoadingPriority = ThreadPriority.Low;
-		AsyncOperation async = Application.LoadLevelAsync("Login");
+		Application.LoadLevelAsync("Login");
 	}
 	
 	IEnumerator buttonRegister() {
 		yield return new WaitForSeconds(0.24f);
 		Application.backgroundLoadingPriority = ThreadPriority.Low;
-		AsyncOperation async = Application.LoadLevelAsync("Register");
+		Application.LoadLevelAsync("Register");
 	}
 	
 	IEnumerator GoToSecondRoom() {
@@ -3667,14 +3667,14 @@ public class ConnectMenu : Photon.MonoBehaviour {
 	
 	void OnLeftRoom() {
 		Application.backgroundLoadingPriority = ThreadPriority.Low;
-		AsyncOperation async = Application.LoadLevelAsync("LeaveRoom");
+		Application.LoadLevelAsync("LeaveRoom");
 	}
 	
 	void LeaveRoom() {
 		if (PhotonNetwork.connected) {
 			PhotonNetwork.LeaveRoom();
 			Application.backgroundLoadingPriority = ThreadPriority.Low;
-			AsyncOperation async = Application.LoadLevelAsync("LeaveRoom");
+			Application.LoadLevelAsync("LeaveRoom");
 		}
 	}
 	
@@ -3712,7 +3712,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 	void OnDisconnectedFromPhoton() {
 		print("We disconencted from Photon Cloud");
 		Application.backgroundLoadingPriority = ThreadPriority.Low;
-		AsyncOperation async = Application.LoadLevelAsync("LeaveRoom");
+		Application.LoadLevelAsync("LeaveRoom");
 	}
 	
 	[System.Serializable]

@@ -30,7 +30,7 @@ public class Donate : MonoBehaviour
 	void OnGUI()
 	{
 
-		GUI.color = new Color(1,1,1,1);
+		GUI.color = Color.white;
 		GUI.DrawTexture(new Rect((Screen.width/2) -100,10,200,100), fpsKitLogo, ScaleMode.ScaleToFit);
 
 		GUI.color = Color.white;
@@ -56,6 +56,6 @@ public class Donate : MonoBehaviour
 	{
 		yield return new WaitForSeconds(.15f);
 		Application.backgroundLoadingPriority = ThreadPriority.High;
-		AsyncOperation async = Application.LoadLevelAsync("MainMenu");
+		Application.LoadLevelAsync("MainMenu");
 	}
 }

@@ -103,7 +103,7 @@ public class LeaveRoom : MonoBehaviour {
 		GUI.skin = guiSKin;
 		GUI.DrawTexture(new Rect((Screen.width/2) -100,(Screen.height/2)-273,285,125), fpsKitLogo, ScaleMode.ScaleToFit);
 		GUI.skin = Connecting;
-		GUI.color = new Color(1,1,1,1);
+		GUI.color = Color.white;
 		GUI.Box(new Rect((Screen.width/2) -75,(Screen.height/2) - 15,150,25), "CONNECTING...");
 		GUI.skin = guiSKin;
 		if(regionSelect == "America")

@@ -25,7 +25,7 @@ public class Reconnect : MonoBehaviour {
 	
 	void OnGUI () {
 		
-		GUI.color = new Color(1,1,1,1);
+		GUI.color = Color.white;
 		GUI.DrawTexture(new Rect(Screen.width / 2 - 100, 10, 200, 100),fpsKitLogo,ScaleMode.ScaleToFit, true);
 		GUI.color = Color.white;
 		
@@ -47,6 +47,6 @@ public class Reconnect : MonoBehaviour {
 	private IEnumerator buttonPress(){
 		yield return new WaitForSeconds (0.15f);
 		Application.backgroundLoadingPriority = ThreadPriority.High;
-		AsyncOperation async = Application.LoadLevelAsync ("LeaveRoom");
+		Application.LoadLevelAsync ("LeaveRoom");
 	}
 }

@@ -60,7 +60,7 @@ public class Register : MonoBehaviour {
 	
 	void OnGUI () {
 		
-		GUI.color = new Color(1,1,1,1);
+		GUI.color = Color.white;
 		
 		GUI.DrawTexture(new Rect(Screen.width / 2 - 100, 10, 200, 100),fpsKitLogo,ScaleMode.ScaleToFit, true);
 		GUI.color = Color.white;
@@ -135,7 +135,7 @@ public class Register : MonoBehaviour {
 	private IEnumerator buttonPress(){
 		yield return new WaitForSeconds (0.15f);
 		Application.backgroundLoadingPriority = ThreadPriority.High;
-		AsyncOperation async = Application.LoadLevelAsync ("MainMenu");
+		Application.LoadLevelAsync ("MainMenu");
 	}
 	
 	//Register Coroutine Function

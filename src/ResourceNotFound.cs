@@ -30,7 +30,7 @@ public class ResourceNotFound : MonoBehaviour {
 	
 	void OnGUI () {
 		
-		GUI.color = new Color(1,1,1,1);
+		GUI.color = Color.white;
 		GUI.DrawTexture(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 273, 285, 125),fpsKitLogo,ScaleMode.ScaleToFit, true);
 		GUI.color = Color.white;
 		
@@ -55,6 +55,6 @@ public class ResourceNotFound : MonoBehaviour {
 	private IEnumerator buttonPress(){
 		yield return new WaitForSeconds (0.1f);
 		Application.backgroundLoadingPriority = ThreadPriority.High;
-		AsyncOperation async = Application.LoadLevelAsync ("LeaveRoom");
+		Application.LoadLevelAsync ("LeaveRoom");
 	}
 }

@@ -1117,7 +1117,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
     
     	PhotonNetwork.LeaveRoom();
 		Application.backgroundLoadingPriority = ThreadPriority.High;
-		AsyncOperation async = Application.LoadLevelAsync("LeaveRoom");
+		Application.LoadLevelAsync("LeaveRoom");
 		
 		PlayerPrefs.SetString("Kicked", "true");
 		}
@@ -2120,7 +2120,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 		#region DISPLAY BOX
 		if(!playerList) 
 		{
-						GUI.color = new Color(1f, 1f, 1f, 1f);
+						GUI.color = Color.white;
 						
 						GUILayout.Label ("Change Map", GUILayout.Height(20));
 				
@@ -3152,7 +3152,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 				
 				else{
 					Application.backgroundLoadingPriority = ThreadPriority.High;
-					AsyncOperation async = Application.LoadLevelAsync("LeaveRoom");
+					Application.LoadLevelAsync("LeaveRoom");
 				}
 		}
 		
@@ -3277,7 +3277,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 		if (PhotonNetwork.connected) {
 		PhotonNetwork.LeaveRoom();
 		Application.backgroundLoadingPriority = ThreadPriority.High;
-		AsyncOperation async = Application.LoadLevelAsync("LeaveRoom");
+		Application.LoadLevelAsync("LeaveRoom");
 		}
 	}
 	
@@ -3321,7 +3321,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 	
 	PhotonNetwork.Disconnect();
 		Application.backgroundLoadingPriority = ThreadPriority.High;
-				AsyncOperation async = Application.LoadLevelAsync("ResourceNotFound");
+				Application.LoadLevelAsync("ResourceNotFound");
 		
 		PlayerPrefs.SetString("resourceFound", " Map not found. Play on game.example");
 	
@@ -3353,7 +3353,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 		roomCamera.SetActive(true);
 		
 		Application.backgroundLoadingPriority = ThreadPriority.High;
-		AsyncOperation async = Application.LoadLevelAsync("LeaveRoom");
+		Application.LoadLevelAsync("LeaveRoom");
 	}
 	
 	void OnLeftRoom()
@@ -3362,7 +3362,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 		roomCamera.SetActive(true);
 		
 		Application.backgroundLoadingPriority = ThreadPriority.High;
-		AsyncOperation async = Application.LoadLevelAsync("LeaveRoom");
+		Application.LoadLevelAsync("LeaveRoom");
 	}
 	
 	public void ZombieRandom()
@@ -3377,7 +3377,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 		if ((string)PhotonNetwork.player.customProperties["TeamName"] == "Spectators") {
 			} else {
 			Application.backgroundLoadingPriority = ThreadPriority.High;
-			AsyncOperation async = Application.LoadLevelAsync("Reconnect");
+			Application.LoadLevelAsync("Reconnect");
 			}
 			}
 			
@@ -3524,14 +3524,14 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
     {
        yield return new WaitForSeconds(0.15f);
 			Application.backgroundLoadingPriority = ThreadPriority.High;
-			AsyncOperation async = Application.LoadLevelAsync("LeaveRoom");
+			Application.LoadLevelAsync("LeaveRoom");
     }
 	
 	IEnumerator forcebuttonPress()
     {
        yield return new WaitForSeconds(4);
 			Application.backgroundLoadingPriority = ThreadPriority.High;
-			AsyncOperation async = Application.LoadLevelAsync("LeaveRoom");
+			Application.LoadLevelAsync("LeaveRoom");
     }
 	IEnumerator FirstPlayerSpawn1() {
 	yield return new WaitForSeconds(0.15f);

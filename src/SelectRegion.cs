@@ -114,7 +114,7 @@ public class SelectRegion : Photon.MonoBehaviour {
 		
 			GUI.Window (0, new Rect (Screen.width / 2 - 340, Screen.height / 2 - 240, 691, 450), RegionsMenu, string.Empty);
 		
-			GUI.color = new Color (1,1,1,1);
+			GUI.color = Color.white;
 		}
 		
 		else if (splashEnded){
@@ -124,7 +124,7 @@ public class SelectRegion : Photon.MonoBehaviour {
 		
 			GUI.Window (0, new Rect (Screen.width / 2 - 340, Screen.height / 2 - 240, 691, 450), RegionsMenu, string.Empty);
 		
-			GUI.color = new Color (1,1,1,1);
+			GUI.color = Color.white;
 		}
 		
 		else {
@@ -206,6 +206,6 @@ public class SelectRegion : Photon.MonoBehaviour {
 	private IEnumerator buttonPress(){
 		yield return new WaitForSeconds (0.24f);
 		Application.backgroundLoadingPriority = ThreadPriority.High;
-		AsyncOperation async = Application.LoadLevelAsync ("LeaveRoom");
+		Application.LoadLevelAsync ("LeaveRoom");
 	}
 }
