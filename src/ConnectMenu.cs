@@ -140,7 +140,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 	private bool downPressed   = false;
 	
 	private string kills = null;
-	private int value = 0;
+	private int playerScore = 0;
 	
 	// Announcement
 	public  string data_player;
@@ -537,7 +537,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				form.AddField("user", newPlayerName);
 				form.AddField("password", newPlayerPass);
 				WWW w = new WWW("https://game-server.example/game_php/login5.php",form);
-				StartCoroutine(login22(w)); 
+				StartCoroutine(loginFunc(w)); 
 				
 				WWWForm form99 = new WWWForm(); 
 				form99.AddField("user", newPlayerName);
@@ -649,7 +649,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (XM1014_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 250) {
+			if (playerScore > 250) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -676,7 +676,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (UZI_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 500) {
+			if (playerScore > 500) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -703,7 +703,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (SPAS12_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 1200) {
+			if (playerScore > 1200) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -730,7 +730,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (UMP45_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 1800) {
+			if (playerScore > 1800) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -757,7 +757,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (SG552_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 2500) {
+			if (playerScore > 2500) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -784,7 +784,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (MRC_P90_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 3300) {
+			if (playerScore > 3300) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -811,7 +811,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (M4A1_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 4200) {
+			if (playerScore > 4200) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -838,7 +838,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (SCAR_L_Tactical_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 4800) {
+			if (playerScore > 4800) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -865,7 +865,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (AK74_CQB_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 5600) {
+			if (playerScore > 5600) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -927,7 +927,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (SAWED_OFF_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 6400) {
+			if (playerScore > 6400) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -954,7 +954,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (MP5_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 7200) {
+			if (playerScore > 7200) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -981,7 +981,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (Cheyenne408_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 8000) {
+			if (playerScore > 8000) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -1008,7 +1008,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (AK74_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 8800) {
+			if (playerScore > 8800) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -1035,7 +1035,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (Grenade_Launcher_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 10000) {
+			if (playerScore > 10000) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -1062,7 +1062,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (M4A1_Tactical_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 11200) {
+			if (playerScore > 11200) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -1089,7 +1089,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (FN_P90_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 12500) {
+			if (playerScore > 12500) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -1116,7 +1116,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 			GUILayout.Space(50);
 			if (AR15_Weapon == "True")
 				GUI.color = new Color(0f, 1f, 0f, 0.6f);
-			if (value > 14000) {
+			if (playerScore > 14000) {
 				if (GUILayout.Button("Equip weapon", GUILayout.Width(133), GUILayout.Height(25))) {
 					audio.clip = Button;
 					audio.Play();
@@ -1235,7 +1235,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 					playerName      = name1;
 					pass1           = PlayerPrefs.GetString("Player1 Pass");
 					playerPass      = pass1;
-					value           = 0;
+					playerScore           = 0;
 					isLogged        = false;
 					message2        = "$ 0";
 					message3        = "Not Registred";
@@ -1334,7 +1334,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 						form.AddField("user", name1);
 						form.AddField("password", pass1);
 						WWW w = new WWW("https://game-server.example/login5.php",form);
-						StartCoroutine(login22(w)); 
+						StartCoroutine(loginFunc(w)); 
 					}
 				} 
 				
@@ -1736,7 +1736,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 		DefaultLabel.fontSize = 15;
 		
 		string pactual = newPlayerName;
-		string clanactual = newPlayerPass;
+		string passactual = newPlayerPass;
 		
 		GUI.skin = TextField;
 		
@@ -1753,7 +1753,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 		if (pactual != newPlayerName) {
 			newPlayerName = newPlayerName.Replace("\n", string.Empty).Replace("\r", string.Empty);
 		}
-		if (clanactual != newPlayerPass) {
+		if (passactual != newPlayerPass) {
 			newPlayerPass = newPlayerPass.Replace("\n", string.Empty).Replace("\r", string.Empty);
 		}
 		
@@ -1780,7 +1780,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				form.AddField("user", newPlayerName);
 				form.AddField("password", newPlayerPass);
 				WWW w = new WWW("https://game-server.example/game_php/login5.php",form);
-				StartCoroutine(login22(w)); 
+				StartCoroutine(loginFunc(w)); 
 				
 				WWWForm form4 = new WWWForm(); 
 				form4.AddField("user", newPlayerName);
@@ -1816,7 +1816,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 		DefaultLabel.fontSize = 15;
 		
 		string pactual = newPlayerName;
-		string clanactual = newPlayerPass;
+		string passactual = newPlayerPass;
 		string emailactual = newPlayerEmail;
 		
 		GUI.skin = TextField;
@@ -1837,7 +1837,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 		if (pactual != newPlayerName) {
 			newPlayerName = newPlayerName.Replace("\n", string.Empty).Replace("\r", string.Empty);
 		}
-		if (clanactual != newPlayerPass) {
+		if (passactual != newPlayerPass) {
 			newPlayerPass = newPlayerPass.Replace("\n", string.Empty).Replace("\r", string.Empty);
 		}
 		if (emailactual != newPlayerEmail) {
@@ -1966,7 +1966,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 		DefaultLabel.alignment = TextAnchor.MiddleLeft;
 		DefaultLabel.fontSize = 15;
 		
-		string clanactual = newPlayerPass;
+		string passactual = newPlayerPass;
 		
 		GUI.skin = TextField;
 		
@@ -1978,7 +1978,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 		GUI.contentColor = Color.white;
 		GUI.skin = guiSKin;
 		DefaultLabel.fontSize = 15;
-		if (clanactual != newPlayerPass) {
+		if (passactual != newPlayerPass) {
 			newPlayerPass = newPlayerPass.Replace("\n", string.Empty).Replace("\r", string.Empty);
 		}
 		
@@ -2338,7 +2338,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 		GUI.color = Color.white;
 		
 		if (currentWeapon == "AK47") {
-			if (value < 150)
+			if (playerScore < 150)
 				GUI.enabled = false;
 			
 			if (AK47_Prefs == "True"){  
@@ -2348,7 +2348,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				CanBuy = true;
 				
 		} else if (currentWeapon == "AWM") {
-			if (value < 75)
+			if (playerScore < 75)
 				GUI.enabled = false;
 			
 			if (AWM_Prefs == "True"){  
@@ -2358,7 +2358,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				CanBuy = true;
 				
 		} else if (currentWeapon == "Benelli-M4") {
-			if (value < 250)
+			if (playerScore < 250)
 				GUI.enabled = false;	
 			
 			if (BenelliM4_Prefs == "True"){  
@@ -2368,7 +2368,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				CanBuy = true;
 				
 		} else if (currentWeapon == "Colt-SSP") {
-			if (value < 0)
+			if (playerScore < 0)
 				GUI.enabled = false;
 			
 			if (ColtSSP_Prefs == "True"){  
@@ -2381,7 +2381,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				CanBuy = true;
 				
 		} else if (currentWeapon == "CPW") {
-			if (value < 30)
+			if (playerScore < 30)
 				GUI.enabled = false;
 		
 			if (CPW_Prefs == "True"){  
@@ -2391,7 +2391,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				CanBuy = true;
 		
 		} else if (currentWeapon == "M16") {
-			if (value < 1100)
+			if (playerScore < 1100)
 				GUI.enabled = false;
 		
 			if (M16_Prefs == "True"){  
@@ -2401,7 +2401,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				CanBuy = true;
 				
 		} else if (currentWeapon == "M34Grenade") {
-			if (value < 650)
+			if (playerScore < 650)
 				GUI.enabled = false;
 		
 			if (M34Grenade_Prefs == "True"){  
@@ -2411,7 +2411,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				CanBuy = true;
 				
 		} else if (currentWeapon == "Magnum357") {
-			if (value < 1450)
+			if (playerScore < 1450)
 				GUI.enabled = false;
 			
 			if (Magnum357_Prefs == "True"){  
@@ -2421,7 +2421,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				CanBuy = true;
 				
 		} else if (currentWeapon == "MG4") {
-			if (value < 1750)
+			if (playerScore < 1750)
 				GUI.enabled = false;
 			
 			if (MG4_Prefs == "True"){  
@@ -2431,7 +2431,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				CanBuy = true;
 				
 		} else if (currentWeapon == "MP5") {
-			if (value < 500)
+			if (playerScore < 500)
 				GUI.enabled = false;
 			
 			if (MP5_Prefs == "True"){  
@@ -2441,7 +2441,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				CanBuy = true;
 				
 		} else if (currentWeapon == "Smoke-Grenade") {
-			if (value < 375)
+			if (playerScore < 375)
 				GUI.enabled = false;
 		
 			if (SmokeGrenade_Prefs == "True"){  
@@ -2451,7 +2451,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				CanBuy = true;
 				
 		} else if (currentWeapon == "M110-SASS") {
-			if (value < 2100)
+			if (playerScore < 2100)
 				GUI.enabled = false;
 			
 			if (M110SASS_Prefs == "True"){  
@@ -2461,7 +2461,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 				CanBuy = true;
 				
 		} else if (currentWeapon == "SPAS-12") {
-			if (value < 800)
+			if (playerScore < 800)
 				GUI.enabled = false;
 			
 			if (SPAS12_Prefs == "True"){  
@@ -3061,7 +3061,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 		newPlayerClan   = clan1;
 		email1          = PlayerPrefs.GetString("Player1 Email");
 		newPlayerEmail  = email1;
-		value           = 0;
+		playerScore           = 0;
 		isLogged        = false;
 		message2        = "$ 0";
 		message3        = "Guest";
@@ -3189,12 +3189,12 @@ public class ConnectMenu : Photon.MonoBehaviour {
 	IEnumerator displayUserFunc(WWW w2){
 		yield return w2;
 		if (w2.error == null) {
-			if (int.TryParse(w2.text, out value)) {
-				PlayerPrefs.SetInt("score", value);
+			if (int.TryParse(w2.text, out playerScore)) {
+				PlayerPrefs.SetInt("score", playerScore);
 			}
 			message2 = "$ " + w2.text;
 			message3 = newPlayerName;
-			PlayerPrefs.SetInt("GetTotalScore", value);
+			PlayerPrefs.SetInt("GetTotalScore", playerScore);
 			yield return new WaitForSeconds(0.75f);
 			if (!isAutoLogged) {
 				StartCoroutine(BackToLobby());
@@ -3208,97 +3208,97 @@ public class ConnectMenu : Photon.MonoBehaviour {
 		yield return w2;
 		if(w2.error == null){
 			message2 = w2.text;
-			if (int.TryParse(w2.text, out value)) {
-				if(value < 499) {
+			if (int.TryParse(w2.text, out playerScore)) {
+				if(playerScore < 499) {
 					message3 = playerName + "   Level 1";
 					message2 = w2.text;
 					message5 = w2.text;
 				}
-				if(value > 500) {
+				if(playerScore > 500) {
 					message3 = playerName + "   Level 2";
 				}
-				if(value > 1000) {
+				if(playerScore > 1000) {
 					message3 = playerName + "   Level 3";
 				}
-				if(value > 1500) {
+				if(playerScore > 1500) {
 					message3 = playerName + "   Level 4";
 				}
-				if(value > 2000) {
+				if(playerScore > 2000) {
 					message3 = playerName + "   Level 5";
 				}
-				if(value > 2500) {
+				if(playerScore > 2500) {
 					message3 = playerName + "   Level 6";
 				}
-				if(value > 3000) {
+				if(playerScore > 3000) {
 					message3 = playerName + "   Level 7";
 				}
-				if(value > 3500) {
+				if(playerScore > 3500) {
 					message3 = playerName + "   Level 8";
 				}
-				if(value > 4000) {
+				if(playerScore > 4000) {
 					message3 = playerName + "   Level 9";
 				}
-				if(value > 4500) {
+				if(playerScore > 4500) {
 					message3 = playerName + "   Level 10";
 				}
-				if(value > 5000) {
+				if(playerScore > 5000) {
 					message3 = playerName + "   Level 11";
 				}
-				if(value > 5500) {
+				if(playerScore > 5500) {
 					message3 = playerName + "   Level 12";
 				}
-				if(value > 6000) {
+				if(playerScore > 6000) {
 					message3 = playerName + "   Level 13";
 				}
-				if(value > 6500) {
+				if(playerScore > 6500) {
 					message3 = playerName + "   Level 14";
 				}
-				if(value > 7000) {
+				if(playerScore > 7000) {
 					message3 = playerName + "   Level 15";
 				}
-				if(value > 7500) {
+				if(playerScore > 7500) {
 					message3 = playerName + "   Level 16";
 				}
-				if(value > 8000) {
+				if(playerScore > 8000) {
 					message3 = playerName + "   Level 17";
 				}
-				if(value > 8500) {
+				if(playerScore > 8500) {
 					message3 = playerName + "   Level 18";
 				}
-				if(value > 9000) {
+				if(playerScore > 9000) {
 					message3 = playerName + "   Level 19";
 				}
-				if(value > 9500) {
+				if(playerScore > 9500) {
 					message3 = playerName + "   Level 20";
 				}
-				if(value > 10000) {
+				if(playerScore > 10000) {
 					message3 = playerName + "   Level 21";
 				}
-				if(value > 10500) {
+				if(playerScore > 10500) {
 					message3 = playerName + "   Level 22";
 				}
-				if(value > 11000) {
+				if(playerScore > 11000) {
 					message3 = playerName + "   Level 23";
 				}
-				if(value > 11500) {
+				if(playerScore > 11500) {
 					message3 = playerName + "   Level 24";
 				}
-				if(value > 12000) {
+				if(playerScore > 12000) {
 					message3 = playerName + "   Level 25";
 				}
-				if(value > 12500) {
+				if(playerScore > 12500) {
 					message3 = playerName + "   Level 26";
 				}
-				if(value > 13000) {
+				if(playerScore > 13000) {
 					message3 = playerName + "   Level 27";
 				}
-				if(value > 13500) {
+				if(playerScore > 13500) {
 					message3 = playerName + "   Level 28";
 				}
-				if(value > 14000) {
+				if(playerScore > 14000) {
 					message3 = playerName + "   Level 29";
 				}
-				if(value > 14500) {
+				if(playerScore > 14500) {
 					message3 = playerName + "   Level 30";
 				}
 				playerLevel       = w2.text;	
@@ -3339,7 +3339,7 @@ public class ConnectMenu : Photon.MonoBehaviour {
 		}
 	}
 	
-	IEnumerator login22(WWW w){
+	IEnumerator loginFunc(WWW w){
 		yield return w;
 		if(w.error == null){
 			if(w.text == "login-SUCCESS") {

@@ -48,7 +48,7 @@ public class PlayerDamage : Photon.MonoBehaviour
 	#region stats
 	public static string user = string.Empty;
 	public static string name = string.Empty;
-	private static string totalKIllsRocket = "false";
+	private static string countRocketKill = "false";
 	string playerName;
 	string playerRocket;
 	string EnableRemoteCamera;
@@ -177,7 +177,7 @@ public class PlayerDamage : Photon.MonoBehaviour
 	string rocketValue;
 	string kills;
 	string LoadingRoom;
-	private GameObject Player;
+	private GameObject droppedPickup;
 
 	void Update () {
 		
@@ -379,127 +379,127 @@ string name1;
 				
 				
 			     	if( AK47_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_AK47.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_AK47.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( AKS74U_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_AKS74U.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_AKS74U.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( ArmselStriker_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_ArmselStriker.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_ArmselStriker.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( AWM_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_AWM.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_AWM.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( BenelliM4_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_BenelliM4.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_BenelliM4.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( BerettaM9_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_BerettaM9.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_BerettaM9.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( ColtSSP_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_ColtSSP.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_ColtSSP.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( CPW_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_CPW.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_CPW.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( DesertEagle_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_DesertEagle.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_DesertEagle.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( Famas_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_Famas.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_Famas.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( FragGrenade_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_FragGrenade.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_FragGrenade.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( M16_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_M16.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_M16.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( M24_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_M24.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_M24.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( M34Grenade_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_M34Grenade.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_M34Grenade.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( M60_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_M60.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_M60.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( M79_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_M79.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_M79.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( M84Grenade_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_M84Grenade.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_M84Grenade.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( M90_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_M90.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_M90.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( M110SASS_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_M110SASS.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_M110SASS.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( M249_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_M249.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_M249.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( M1911_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_M1911.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_M1911.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( Magnum357_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_Magnum357.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_Magnum357.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( MG4_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_MG4.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_MG4.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( MG36_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_MG36.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_MG36.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( Minimi_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_Minimi.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_Minimi.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( MP5_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_MP5.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_MP5.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( MP7_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_MP7.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_MP7.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( P90_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_P90.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_P90.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( PKMachinegun_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_PKMachinegun.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_PKMachinegun.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( QBZ95_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_QBZ95.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_QBZ95.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( Remington51_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_Remington51.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_Remington51.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( RPG7_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_RPG7.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_RPG7.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( SA80_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_SA80.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_SA80.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( Saiga12_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_Saiga12.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_Saiga12.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( Sawedoff_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_Sawedoff.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_Sawedoff.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( SmokeGrenade_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_SmokeGrenade.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_SmokeGrenade.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( SPAS12_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_SPAS12.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_SPAS12.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( SteyrAUG_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_SteyrAUG.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_SteyrAUG.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( SVDDragunov_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_SVDDragunov.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_SVDDragunov.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( UMP45_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_UMP45.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_UMP45.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 			} 
 			     		if( XM8_In == "True") {
-				     Player = PhotonNetwork.Instantiate(Original_Pickup_XM8.name, gameObject.transform.position, gameObject.transform.rotation, 0);
+				     droppedPickup = PhotonNetwork.Instantiate(Original_Pickup_XM8.name, gameObject.transform.position, gameObject.transform.rotation, 0);
 					     }
 			     	
 				   }
@@ -519,7 +519,7 @@ string name1;
 					if(gameMode == "ROCKET") {
 						
 						
-						if(totalKIllsRocket == "true") {
+						if(countRocketKill == "true") {
 						kills1 += 1;
 						}
 						
@@ -549,7 +549,7 @@ string name1;
 					if(gameMode == "ROCKET") {
 						
 						
-						if(totalKIllsRocket == "true") {
+						if(countRocketKill == "true") {
 						
 							
 
@@ -564,12 +564,12 @@ string name1;
 						
 						
 						
-						totalKIllsRocket = "false";
+						countRocketKill = "false";
 						
 						}
 						else {
 						
-						totalKIllsRocket ="true";
+						countRocketKill ="true";
 						}
 						
 					}

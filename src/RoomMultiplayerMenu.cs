@@ -148,9 +148,9 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 	public string GetTotalScore;
 	private string TotalPlayers = "Loading..";
 	private string LoadingRoom;
-	private int value;
+	private int playerScore;
 	private bool weaponList = true;
-	private bool isButtonVisible;
+	private bool isBloomEnabled;
 	private bool isColorCorrection;
 	private bool isFullscreen;
 	private bool playerSpawned;
@@ -2691,7 +2691,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 			GUILayout.BeginVertical();
 			GUI.color = new Color (1f,1f,1f,0.6f);
 			GUILayout.Label("Bloom Effect", GUILayout.Height(20));
-			if(isButtonVisible)
+			if(isBloomEnabled)
 			{
 				roomCamera.GetComponent<FastBloom>().enabled = true;
 				roomCamera.GetComponent<ColorCorrectionCurves>().enabled = true;
@@ -2702,7 +2702,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 				if(GUILayout.Button("Enabled", GUILayout.Width(130), GUILayout.Height(25)))
 				{
 					PlayerPrefs.SetString("bloomSelect", "Bloom Effect Disabled");
-					isButtonVisible = false;
+					isBloomEnabled = false;
 					bloomSelect= PlayerPrefs.GetString("bloomSelect");
 					
 					roomCamera.GetComponent<FastBloom>().enabled = false;
@@ -2719,7 +2719,7 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 				if(GUILayout.Button("Disabled", GUILayout.Width(130), GUILayout.Height(25)))
 				{
 					PlayerPrefs.SetString("bloomSelect", "Bloom Effect Enabled");
-					isButtonVisible = true;
+					isBloomEnabled = true;
 					bloomSelect= PlayerPrefs.GetString("bloomSelect");
 					
 					roomCamera.GetComponent<ColorCorrectionCurves>().enabled = true;
@@ -3428,29 +3428,29 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
         if (w2.error == null)
         {
            message2="Score: "+w2.text;
-           if (int.TryParse(w2.text, out value)) {
+           if (int.TryParse(w2.text, out playerScore)) {
    					//successful parsing
-   					if (value < 1000) {
+   					if (playerScore < 1000) {
            message3=playerName+"   Level 1";
            playerLevel = "Level 1";
    					}
-   					if (value > 1000) {
+   					if (playerScore > 1000) {
            message3=playerName+"   Level 2";
            playerLevel = "Level 2";
    					}
-   					if (value > 2000) {
+   					if (playerScore > 2000) {
            message3=playerName+"   Level 3";
            playerLevel = "Level 3";
    					}
-   					if (value > 5000) {
+   					if (playerScore > 5000) {
            message3=playerName+"   Level 4";
            playerLevel = "Level 4";
    					}
-   					if (value > 10000) {
+   					if (playerScore > 10000) {
            message3=playerName+"   Level 5";
            playerLevel = "Level 5";
    					}
-   					if (value > 20000) {
+   					if (playerScore > 20000) {
            message3=playerName+"   Level 6";
            playerLevel = "Level 6";
    					}
@@ -3494,14 +3494,14 @@ public class RoomMultiplayerMenu : Photon.MonoBehaviour
 	
 	IEnumerator BloomActive() {
 	yield return new WaitForSeconds(0);
-	isButtonVisible=true;
+	isBloomEnabled=true;
 	if (bloomSelect == "Bloom Effect Disabled") {
-					isButtonVisible = false;
+					isBloomEnabled = false;
 					GameObject.FindGameObjectWithTag("Camera2").GetComponent<ColorCorrectionCurves>().enabled = false;
 					GameObject.FindGameObjectWithTag("Camera2").GetComponent<FastBloom>().enabled = false;
 				}
 				else {
-					isButtonVisible = true;
+					isBloomEnabled = true;
 					GameObject.FindGameObjectWithTag("Camera2").GetComponent<ColorCorrectionCurves>().enabled = true;
 					GameObject.FindGameObjectWithTag("Camera2").GetComponent<FastBloom>().enabled = true;
 				}
